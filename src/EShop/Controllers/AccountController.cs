@@ -1,0 +1,168 @@
+using EShop.Models;
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Mvc;
+
+namespace EShop.Controllers
+{
+    public class AccountController : Controller
+    {
+        DataBaseEntities db = new DataBaseEntities();
+        // GET: Account
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        public ActionResult ForgetPassword()
+        {
+
+            return View();
+        }
+
+        public JsonResult checkUser()
+        {
+            string x = Request["UserName"];
+            User u = db.Users.Find(x);
+            if (u == null)
+                return Json(false, JsonRequestBehavior.AllowGet);
+            return Json(u.SecretQuestion,JsonRequestBehavior.AllowGet);
+        }
+
+        [HttpPost]
+        public ActionResult resetPassword()
+        {
+            string name = Request["UserName"];
+            string SecretAns = Request["SecretAnswer"];
+            User u = db.Users.Find(name);
+            if (u != null && u.SecretAnswer == SecretAns)
+                return ResetPassword(u);
+            return RedirectToAction("ForgetPassword");
+
+        }
+
+        public ActionResult ResetPassword(User u)
+        {
+            return View(u);
+        }
+
+        [HttpPost]
+        public ActionResult changePassword(User n)
+        {
+            db.Entry(n).State = EntityState.Modified;
+            db.SaveChanges();
+            return RedirectToAction("Login");
+        }
+
+        public ActionResult Login(User u)
+        {
+           
+            return View(u);
+        }
+
+        [HttpPost]
+        public ActionResult login()
+        {
+            string name = Request["UserName"];
+            string pass = Request["Password"];
+            User user = db.Users.Find(name);
+        
+            if (user != null && name == user.UserName && pass == user.Password)
+            {
+                Session["UserName"] = user;
+                Session["user"] = user.UserName;
+                return RedirectToAction("Index", "Home");
+            }
+            return RedirectToAction("Login");
+        
+        }
+
+        public ActionResult logOut()
+        {
+            Session.Abandon();
+
+            return RedirectToAction("Index" ,"Home");
+        }
+
+        public JsonResult checkUserName()
+        {
+            string name = Request["UserName"];
+            if (db.Users.Find(name) == null)
+                return Json(false, JsonRequestBehavior.AllowGet);
+            return Json(true, JsonRequestBehavior.AllowGet);
+        }
+
+        [HttpPost]
+        public ActionResult register(User u)
+        {
+            string UName = u.UserName;
+            if (db.Users.Find(UName) != null)
+                ModelState.AddModelError("UserName", "userAlready Exist with same username");
+
+            if (ModelState.IsValid)
+            {
+                for (int i = 0; i < Request.Files.Count; i++)
+                {
+
+                    HttpPostedFileBase file = Request.Files[i];
+                    file.SaveAs(Server.MapPath("~\\Files\\" + file.FileName));
+                    u.ProfilePhoto = file.FileName;
+
+                }
+
+                db.Users.Add(u);
+                db.SaveChanges();
+                return RedirectToAction("Login");
+            }
+
+            return RedirectToAction("SignUp");
+        }
+
+        public ActionResult SignUp()
+        {
+            return View();
+        }
+
+      
+
+      
+        public ActionResult Info()
+        {
+
+            if ( Session["UserName"]==null)
+                return RedirectToAction("Index", "Home");
+            
+
+            string name = Session["user"].ToString();
+            User user = db.Users.Find(name);
+            if (user == null)
+                return RedirectToAction("Index","Home");
+            return View(user);
+        }
+
+        [HttpPost]
+        public ActionResult changeUserInfo(User u)
+        {
+            if (ModelState.IsValid)
+            {
+                for (int i = 0; i < Request.Files.Count; i++)
+                {
+
+                    HttpPostedFileBase file = Request.Files[i];
+                    file.SaveAs(Server.MapPath("~\\Files\\" + file.FileName));
+                    u.ProfilePhoto = file.FileName;
+
+                }
+                db.Entry(u).State = EntityState.Modified;
+                db.SaveChanges();
+                return RedirectToAction("Index", "Home");
+
+            }
+           
+                return RedirectToAction("Info");
+
+        }
+
+    }
+}

@@ -1,0 +1,122 @@
+using EShop.Models;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+
+namespace EShop.Controllers
+{
+    public class AdminController : Controller
+    {
+
+        DataBaseEntities db = new DataBaseEntities();
+        // GET: Admin
+        public ActionResult homepage()
+        {
+            if (Session["admin"] != null)
+                return View();
+
+            return RedirectToAction("adminLogin");
+        }
+
+        public ActionResult index()
+        {
+            return RedirectToAction("adminLogin");
+        }
+
+        public ActionResult adminLogin()
+        {
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult login()
+        {
+            string email = Request["email"];
+            string password = Request["password"];
+            WebAdmin wa = db.WebAdmins.Find(email);
+            if (wa != null && email.Equals(wa.email) && password.Equals(wa.password))
+            {
+                Session["admin"] = wa.name;
+                    return RedirectToAction("homepage");
+            }
+            return RedirectToAction("adminLogin");
+        }
+
+
+        public ActionResult Users()
+        {
+            if (Session["admin"] != null)
+                return View(db.Users.ToList());
+            return RedirectToAction("index", "Admin");
+        }
+
+   
+        public ActionResult Edit(int id)
+        {
+            foreach (var item in db.Users.Where(a => a.Id.Equals(id)))
+            {
+
+                if (item.Equals(""))
+                {
+                    return HttpNotFound();
+                }
+
+                return View(item);
+            }
+            return View();
+
+        }
+
+        [HttpPost]
+        public ActionResult Edit(User user)
+        {
+            if(ModelState.IsValid)
+            {
+                for (int i = 0; i < Request.Files.Count; i++)
+                {
+
+                    HttpPostedFileBase file = Request.Files[i];
+                    file.SaveAs(Server.MapPath("~\\Files\\" + file.FileName));
+                    user.ProfilePhoto = file.FileName;
+                    Console.WriteLine(user.ProfilePhoto);
+
+                }
+                db.Entry(user).State = EntityState.Modified;
+                db.SaveChanges();
+                return RedirectToAction("homepage", "Admin");
+            }
+
+            return RedirectToAction("Users");
+        }
+
+    
+        public ActionResult Delete(int id)
+        {
+
+            foreach (var item in db.Users.Where(a => a.Id.Equals(id)))
+            {
+                if (item.Equals(""))
+                {
+                    return HttpNotFound();
+                }
+                return View(item); ;
+            }
+            return View();
+        }
+
+    
+        public ActionResult DeleteConfirmed(int Id)
+        {
+            User user = db.Users.Where(a => a.Id.Equals(Id)).FirstOrDefault();
+            db.Users.Remove(user);
+            db.SaveChanges();
+            return RedirectToAction("homepage");
+        }
+
+    
+
+    }
+}

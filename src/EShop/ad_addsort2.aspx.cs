@@ -1,0 +1,56 @@
+using System;
+using System.Data.SqlClient;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+namespace eshop
+{
+	public class ad_addsort2 : System.Web.UI.Page
+	{
+        Nsort mynsort = new Nsort();
+        hw myhw = new hw();
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			if(Session["admin_name"]==null)
+				Response.Redirect("ad_login.aspx");
+			// 在此处放置用户代码以初始化页面
+ 
+            if (Request.Form["options"].ToString() == "rename")
+                mynsort.UpdateNsort(Request.Form["reTitle"].ToString(), Request.Form["subject"].ToString());
+            else if (Request.Form["options"].ToString() == "del")
+            {
+                mynsort.DeleteNsortById(Request.Form["subject"].ToString());
+                myhw.DeleteHwByNsort(Request.Form["subject"].ToString());
+            }
+            else if (Request.Form["options"].ToString() == "new")
+                mynsort.Add(Request.Form["newTitle"].ToString(), Request.Form["psubject"].ToString());
+        
+
+
+		
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+
+
+	}
+}

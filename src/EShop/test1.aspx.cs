@@ -1,0 +1,48 @@
+using System;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+namespace eshop
+{
+	/// <summary>
+	/// test1 的摘要说明。
+	/// </summary>
+	public class test1 : System.Web.UI.Page
+	{
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.addlybutton.Click += new System.EventHandler(this.addlybutton_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+
+
+		protected System.Web.UI.WebControls.Button addlybutton;
+
+		private void addlybutton_Click(object sender, System.EventArgs e)
+		{
+			Server.Transfer("Comment_Save.aspx"); 		
+		}
+
+	}
+}
