@@ -1,6 +1,7 @@
 using EShop.Models;
 using System;
 using System.Data;
+using System.Data.Entity;
 using System.Web;
 using System.Web.Mvc;
 

@@ -1,0 +1,11 @@
+using System.Web;
+
+namespace EShop.Models
+{
+    public partial class WebAdmin
+    {
+        public string email { get; set; }
+        public string password { get; set; }
+        public string name { get; set; }
+    }
+}

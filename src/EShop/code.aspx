@@ -1,0 +1,1 @@
+<%@ Page language="c#" Codebehind="code.aspx.cs" AutoEventWireup="false" Inherits="eshop.code" %>
