@@ -15,11 +15,13 @@ dotnet build src/EShop/EShop.csproj -nologo
 dotnet build tests/EShop.Tests/EShop.Tests.csproj -nologo
 
 NUGET="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"
+LOG="$(mktemp)"
 set +e
-mono "$NUGET/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" tests/EShop.Tests/bin/EShop.Tests.dll -noshadow | tee /tmp/eshop-tests.log
+mono "$NUGET/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" tests/EShop.Tests/bin/EShop.Tests.dll -noshadow | tee "$LOG"
 RC=${PIPESTATUS[0]}
 set -e
-LINE="$(grep -E 'Total: [0-9]+' /tmp/eshop-tests.log | tail -1)"
+LINE="$(grep -E 'Total: [0-9]+' "$LOG" | tail -1)"
+rm -f "$LOG"
 TOTAL="$(echo "$LINE" | sed -E 's/.*Total: ([0-9]+).*/\1/')"
 FAILED="$(echo "$LINE" | sed -E 's/.*Failed: ([0-9]+).*/\1/')"
 ERRORS="$(echo "$LINE" | sed -E 's/.*Errors: ([0-9]+).*/\1/')"
