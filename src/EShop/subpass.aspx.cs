@@ -103,8 +103,8 @@ namespace eshop
 			//获取主键
 			int subId=(int)(dgCustomPage.DataKeys[e.Item.ItemIndex]);
 			string strsubId=subId.ToString().Trim();
-			mysub.DelSubById(strsubId);
 			mybasket.DelBasketBySubId(strsubId); 
+			mysub.DelSubById(strsubId);
 
 			try
 			{
@@ -205,8 +205,8 @@ namespace eshop
 					{
 						tmpTitle=((Label)Item.FindControl("lblColumn")).Text;
 						string subIds=tmpTitle.Trim();
-						mysub.DelSubById(subIds);
 						mybasket.DelBasketBySubId(subIds); 
+						mysub.DelSubById(subIds);
 						count++;
 					}
 				}

@@ -1,0 +1,35 @@
+<%@ Page language="c#" Codebehind="basket.aspx.cs" AutoEventWireup="false" Inherits="eshop.basket" %>
+<html>
+<head><title>放入购物车</title></head>
+<body>
+<form id="Form1" method="post" runat="server">
+商品名称 <asp:Label id="hw_name" runat="server"></asp:Label><br>
+价格 <asp:Label id="cash" runat="server"></asp:Label><br>
+积分 <asp:Label id="isbn" runat="server"></asp:Label><br>
+数量 <input type="text" name="basket_count" value="1" size="4">
+<asp:ImageButton id="mybutton1" runat="server" AlternateText="放入购物车"></asp:ImageButton>
+<h3>购物车</h3>
+<asp:DataGrid id="mydatagrid" runat="server" AutoGenerateColumns="False" ShowFooter="True">
+	<Columns>
+		<asp:BoundColumn DataField="hw_name" HeaderText="商品名称"></asp:BoundColumn>
+		<asp:TemplateColumn HeaderText="数量">
+			<ItemTemplate><asp:Label id="label2" runat="server" Text='<%# DataBinder.Eval(Container.DataItem,"basket_count") %>'></asp:Label></ItemTemplate>
+		</asp:TemplateColumn>
+		<asp:TemplateColumn HeaderText="金额">
+			<ItemTemplate><asp:Label id="label3" runat="server"></asp:Label></ItemTemplate>
+		</asp:TemplateColumn>
+		<asp:TemplateColumn HeaderText="单价">
+			<ItemTemplate><asp:Label id="label1" runat="server" Text='<%# DataBinder.Eval(Container.DataItem,"hw_cash") %>'></asp:Label></ItemTemplate>
+		</asp:TemplateColumn>
+		<asp:TemplateColumn HeaderText="单件积分">
+			<ItemTemplate><asp:Label id="labelisbn" runat="server" Text='<%# DataBinder.Eval(Container.DataItem,"isbn") %>'></asp:Label></ItemTemplate>
+		</asp:TemplateColumn>
+		<asp:TemplateColumn HeaderText="积分">
+			<ItemTemplate><asp:Label id="labelisbn2" runat="server"></asp:Label></ItemTemplate>
+		</asp:TemplateColumn>
+	</Columns>
+</asp:DataGrid>
+<a href="cashs.aspx">去收银台</a> <a href="clear.aspx">清空购物车</a> <a href="index.aspx">继续购物</a>
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page language="c#" Codebehind="basketsave.aspx.cs" AutoEventWireup="false" Inherits="eshop.basketsave" %>
