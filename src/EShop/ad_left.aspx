@@ -12,7 +12,7 @@
 <a href="ad_subr.aspx" target="main">投诉</a><br>
 <b>会员</b><br>
 <a href="ad_user.aspx" target="main">会员列表</a><br>
-<a href="ad_searchuser.aspx" target="main">查找会员</a><br>
+<a href="ad_searchuser.aspx?searchuser=" target="main">查找会员</a><br>
 <b>网站信息</b><br>
 <a href="ad_type.aspx" target="main">信息类别</a><br>
 <a href="ad_content.aspx" target="main">添加信息</a><br>

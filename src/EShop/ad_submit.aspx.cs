@@ -82,8 +82,8 @@ namespace eshop
 		{
 			int mat_id=(int)dgCustomPage.DataKeys[(int)e.Item.ItemIndex];
 			string sub_id=(mat_id.ToString()).Trim();			
-			mysub.DelSubById(sub_id);
 			mybasket.DelBasketBySubId(sub_id);
+			mysub.DelSubById(sub_id);
 			try 
 			{
 				lastEditedPage=dgCustomPage.CurrentPageIndex;
@@ -178,8 +178,8 @@ namespace eshop
 					{
 						mat_id=((Label)thismyitemer.FindControl("lblColumn")).Text;
 						string sub_id=mat_id.Trim();
-						mysub.DelSubById(sub_id);
 						mybasket.DelBasketBySubId(sub_id);
+						mysub.DelSubById(sub_id);
 						delcount++;
 					}
 				}

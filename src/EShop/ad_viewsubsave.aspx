@@ -1,0 +1,7 @@
+<%@ Page language="c#" Codebehind="ad_viewsubsave.aspx.cs" AutoEventWireup="false" Inherits="eshop.ad_viewsubsave" %>
+<html>
+<head><title>删除订单</title></head>
+<body>
+<a href="ad_submit.aspx">返回</a>
+</body>
+</html>
