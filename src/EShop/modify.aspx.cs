@@ -47,7 +47,7 @@ namespace eshop
 					else
 					{
 						Session["user_name"]="";
-						notuser.Text="<p align='center'><br>未注册用户不能修改资料，请<a href='reg.asp' target=_blank>注册用户</a></p>";
+						notuser.Text="<p align='center'><br>未注册用户不能修改资料，请<a href='reg.aspx' target=_blank>注册用户</a></p>";
 					}
 				}
 				catch(Exception ee)

@@ -1,0 +1,12 @@
+<%@ Page language="c#" Codebehind="test1.aspx.cs" AutoEventWireup="false" Inherits="eshop.test1" %>
+<html>
+<head><title>商品留言</title></head>
+<body>
+<form id="Form1" method="post" runat="server">
+商品编号 <input type="text" name="id"><br>
+电子邮件 <input type="text" name="MailX"><br>
+留言 <textarea name="CommentX"></textarea><br>
+<asp:Button id="addlybutton" runat="server" Text="提交"></asp:Button>
+</form>
+</body>
+</html>
