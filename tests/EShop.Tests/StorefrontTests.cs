@@ -87,7 +87,7 @@ namespace EShop.Tests
 		[Fact]
 		public void MemberChangesDetails()
 		{
-			string name = "mod" + Browser.Unique;
+			string name = "moddet" + Browser.Unique;
 			SiteFixture.AddMember(name, "before", "会员");
 			Browser b = new Browser(site);
 			b.MemberLogin(name, "before");
