@@ -1,10 +1,10 @@
 -- eshop 数据库结构（SQLite）
--- 自增主键写作 INTEGER PRIMARY KEY（连接把 INTEGER 映射为 Int32），其余整数列写作 int；
+-- 自增主键写作 INTEGER PRIMARY KEY AUTOINCREMENT（如 SQL Server 的 int IDENTITY，删除的编号不再使用；连接把 INTEGER 映射为 Int32），其余整数列写作 int；
 -- 金额为整数；布尔值存 -1/0，以 .ToString()=="True" 读取的列声明为 bit（读出为 Boolean）。
 
 -- 会员（ID 必须是第一列：Users.Check 用 select * 取首列）
 CREATE TABLE users (
-	ID INTEGER PRIMARY KEY,
+	ID INTEGER PRIMARY KEY AUTOINCREMENT,
 	username varchar(50),
 	userpass varchar(50),
 	usermail varchar(100),
@@ -23,14 +23,14 @@ CREATE TABLE users (
 
 -- 管理员（admin_pass 为大写 MD5）
 CREATE TABLE admin (
-	admin_id INTEGER PRIMARY KEY,
+	admin_id INTEGER PRIMARY KEY AUTOINCREMENT,
 	admin_name varchar(50),
 	admin_pass varchar(50)
 );
 
 -- 商品
 CREATE TABLE hw (
-	hw_id INTEGER PRIMARY KEY,
+	hw_id INTEGER PRIMARY KEY AUTOINCREMENT,
 	hw_name varchar(200),
 	hw_content text,
 	hw_content2 text,
@@ -54,20 +54,20 @@ CREATE TABLE hw (
 
 -- 大类
 CREATE TABLE sort (
-	sort_id INTEGER PRIMARY KEY,
+	sort_id INTEGER PRIMARY KEY AUTOINCREMENT,
 	sort_name varchar(50)
 );
 
 -- 小类
 CREATE TABLE nsort (
-	Nsort_id INTEGER PRIMARY KEY,
+	Nsort_id INTEGER PRIMARY KEY AUTOINCREMENT,
 	Nsort_name varchar(50),
 	sort_id int
 );
 
 -- 购物篮
 CREATE TABLE basket (
-	basket_id INTEGER PRIMARY KEY,
+	basket_id INTEGER PRIMARY KEY AUTOINCREMENT,
 	hw_id int,
 	user_name varchar(50),
 	basket_count int,
@@ -82,7 +82,7 @@ CREATE TABLE basket (
 
 -- 订单
 CREATE TABLE sub (
-	sub_id INTEGER PRIMARY KEY,
+	sub_id INTEGER PRIMARY KEY AUTOINCREMENT,
 	user_name varchar(50),
 	sub_number varchar(100),
 	sub_to varchar(50),
@@ -98,7 +98,7 @@ CREATE TABLE sub (
 
 -- 投诉
 CREATE TABLE ts (
-	ts_id INTEGER PRIMARY KEY,
+	ts_id INTEGER PRIMARY KEY AUTOINCREMENT,
 	user_name varchar(50),
 	sub_number varchar(100),
 	ts_date varchar(50)
@@ -106,7 +106,7 @@ CREATE TABLE ts (
 
 -- 友情链接
 CREATE TABLE ad (
-	id INTEGER PRIMARY KEY,
+	id INTEGER PRIMARY KEY AUTOINCREMENT,
 	wordlink varchar(100),
 	url varchar(200),
 	bs varchar(200)
@@ -126,7 +126,7 @@ CREATE TABLE logo (
 
 -- 新闻
 CREATE TABLE news (
-	news_id INTEGER PRIMARY KEY,
+	news_id INTEGER PRIMARY KEY AUTOINCREMENT,
 	news_title varchar(200),
 	news_content text,
 	news_date varchar(50),
@@ -135,7 +135,7 @@ CREATE TABLE news (
 
 -- 商品留言（fu 为空表示未回复）
 CREATE TABLE comment (
-	id INTEGER PRIMARY KEY,
+	id INTEGER PRIMARY KEY AUTOINCREMENT,
 	DataID int,
 	MailX varchar(100),
 	CommentX text,
@@ -145,7 +145,7 @@ CREATE TABLE comment (
 
 -- 留言本
 CREATE TABLE guest (
-	guest_id INTEGER PRIMARY KEY,
+	guest_id INTEGER PRIMARY KEY AUTOINCREMENT,
 	title varchar(200),
 	body text,
 	name varchar(50),
@@ -178,13 +178,13 @@ CREATE TABLE system (
 
 -- 信息类别
 CREATE TABLE type (
-	id INTEGER PRIMARY KEY,
+	id INTEGER PRIMARY KEY AUTOINCREMENT,
 	typename varchar(50)
 );
 
 -- 网站信息
 CREATE TABLE book (
-	id INTEGER PRIMARY KEY,
+	id INTEGER PRIMARY KEY AUTOINCREMENT,
 	title varchar(200),
 	typeid int,
 	key1 varchar(200),
