@@ -11,10 +11,10 @@ using Xunit;
 
 namespace EShop.Tests
 {
-	// 用 start.sh 在空闲端口上启动网站，所有 HTTP 测试共用
+	// 用 start.sh 在空闲端口上启动网站的一个副本（数据库由 eshop.sql 新建，不动开发用的数据库），所有 HTTP 测试共用
 	public class SiteFixture : IDisposable
 	{
-		public static readonly string Root = FindRoot();
+		public static string Root = FindRoot();
 		public readonly string BaseUrl;
 		private Process process;
 
@@ -22,6 +22,11 @@ namespace EShop.Tests
 		{
 			int port = FreePort();
 			BaseUrl = "http://127.0.0.1:" + port + "/";
+			string copy = Path.Combine(Path.GetTempPath(), "eshop-site-" + port);
+			Process.Start("bash", "-c \"rm -rf " + copy + " && mkdir -p " + copy + "/src && cp " + Root + "/start.sh " + copy
+				+ " && cp -r " + Root + "/src/EShop " + copy + "/src/ && rm -rf " + copy + "/src/EShop/obj " + copy + "/src/EShop/pic "
+				+ copy + "/src/EShop/App_Data/*.db\"").WaitForExit();
+			Root = copy;
 			process = Process.Start(new ProcessStartInfo("bash", "start.sh " + port)
 			{
 				WorkingDirectory = Root,
@@ -100,6 +105,8 @@ namespace EShop.Tests
 			{
 				Process.Start("kill", "-TERM " + process.Id).WaitForExit();
 				process.WaitForExit(10000);
+				Directory.Delete(Root, true);
+				Directory.Delete("/tmp/eshop-" + new Uri(BaseUrl).Port, true);
 			}
 			catch (Exception)
 			{
