@@ -63,7 +63,7 @@ namespace EShop.Tests
 		public void PagesSendAVisitorWithoutTheAdminSessionToTheLogin()
 		{
 			Browser b = new Browser(site);
-			foreach (string page in new string[] { "ad_addhw", "ad_addhwsave", "ad_changehw", "ad_changehwsave", "hwdelall", "ad_addsort",
+			foreach (string page in new string[] { "ad_addhw", "ad_ad", "ad_addhwsave", "ad_changehw", "ad_changehwsave", "hwdelall", "ad_addsort",
 				"ad_addsort1", "ad_addsort2", "ad_adsave", "ad_upsystem", "ad_upsystemsave", "ad_xieyi", "ad_xieyisave", "ad_admin", "ad_adminsave" })
 			{
 				b.Get(page + ".aspx");

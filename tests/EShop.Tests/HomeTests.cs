@@ -30,7 +30,8 @@ namespace EShop.Tests
 		public void AdminLoginRefusesAWrongCodeAndOpensTheBackOffice()
 		{
 			Browser b = new Browser(site);
-			b.Get("ad_login.aspx");
+			b.Get("ad_manage.aspx");
+			Assert.EndsWith("ad_login.aspx", b.Url.AbsolutePath);
 			string code = b.ReadCode();
 			string wrong = code == "0000" ? "1111" : "0000";
 			b.PostBack("ad_login.aspx", "Username", "admin", "Password", "admin", "VerifyCode", wrong, "myButton2", "登录");
