@@ -16,27 +16,18 @@ namespace EShop.Tests
 			this.site = site;
 		}
 
-		// 网格中含 text 的那一行
-		private static string Row(string html, string text)
-		{
-			foreach (Match m in Regex.Matches(html, "<tr>.*?</tr>", RegexOptions.Singleline))
-				if (m.Value.Contains(text))
-					return m.Value;
-			return "";
-		}
-
 		// 点击含 text 的那一行中的链接按钮（编辑、删除、回复……）
 		private static void Click(Browser b, string path, string text, string link, params string[] fields)
 		{
-			string target = Regex.Match(WebUtility.HtmlDecode(Row(b.Html, text)), "__doPostBack\\('([^']*)',''\\)\">" + link + "<").Groups[1].Value;
+			string target = Regex.Match(WebUtility.HtmlDecode(b.Row(text)), "__doPostBack\\('([^']*)',''\\)\">" + link + "<").Groups[1].Value;
 			Assert.NotEqual("", target);
 			b.PostBack(path, new string[] { "__EVENTTARGET", target, "__EVENTARGUMENT", "" }.Concat(fields).ToArray());
 		}
 
 		// 该行中某个控件的名字（复选框、编辑框）
-		private static string Field(string html, string text, string id)
+		private static string Field(Browser b, string text, string id)
 		{
-			return Regex.Match(Row(html, text), "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
+			return Regex.Match(b.Row(text), "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
 		}
 
 		// 像人一样填写页面上的表单：每个字段都须是页面给出的
@@ -80,7 +71,7 @@ namespace EShop.Tests
 
 			LastPage(b, "ad_type.aspx");
 			Click(b, "ad_type.aspx", name, "编辑");
-			Click(b, "ad_type.aspx", name, "更新", Field(b.Html, name, "typename"), name + "改");
+			Click(b, "ad_type.aspx", name, "更新", Field(b, name, "typename"), name + "改");
 			Assert.Equal(name + "改", SiteFixture.Sql("select typename from type where id=" + id + ";"));
 
 			Click(b, "ad_type.aspx", name + "改", "删除");
@@ -139,7 +130,7 @@ namespace EShop.Tests
 			Assert.Equal(title + "改|改后|pic/m.jpg", SiteFixture.Sql("select news_title,news_content,news_pic from news where news_id=" + id + ";"));
 
 			b.Get("ad_delnews.aspx");
-			Submit(b, "ad_delnews.aspx", Field(b.Html, title, "chkExport"), "on", "cmdFindSelected", "删除所选");
+			Submit(b, "ad_delnews.aspx", Field(b, title, "chkExport"), "on", "cmdFindSelected", "删除所选");
 			Assert.DoesNotContain(title, b.Html);
 			Assert.Equal("0", SiteFixture.Sql("select count(*) from news where news_id=" + id + ";"));
 		}
@@ -154,7 +145,7 @@ namespace EShop.Tests
 				+ "insert into comment(DataID,MailX,CommentX,dateX) values(last_insert_rowid(),'a@mail.test','" + text + "','2026-1-1'); select last_insert_rowid();");
 
 			LastPage(b, "ad_mly.aspx");
-			Assert.Contains("评论书" + Browser.Unique, Row(b.Html, text));
+			Assert.Contains("评论书" + Browser.Unique, b.Row(text));
 			Click(b, "ad_mly.aspx", text, "回复");
 			Assert.EndsWith("ad_fuly.aspx?id=" + id, b.Url.PathAndQuery);
 			Assert.Contains(text, b.Html);
@@ -176,7 +167,7 @@ namespace EShop.Tests
 			string gone = "留言删" + Browser.Unique, kept = "留言留" + Browser.Unique;
 			SiteFixture.Sql("insert into guest(title,body,name,email,submit_date) values('" + gone + "','内容','甲','a@mail.test','2026-1-1'),('" + kept + "','内容','乙','b@mail.test','2026-1-1');");
 			b.Get("ad_guestm.aspx");
-			Submit(b, "ad_guestm.aspx", Field(b.Html, gone, "chkExport"), "on", "cmdFindSelected", "删除所选");
+			Submit(b, "ad_guestm.aspx", Field(b, gone, "chkExport"), "on", "cmdFindSelected", "删除所选");
 			Assert.DoesNotContain(gone, b.Html);
 			Assert.Contains(kept, b.Html);
 			Assert.Equal("0|1", SiteFixture.Sql("select (select count(*) from guest where title='" + gone + "'),(select count(*) from guest where title='" + kept + "');"));
@@ -208,7 +199,7 @@ namespace EShop.Tests
 
 			b.Get("ad_links.aspx");
 			Click(b, "ad_links.aspx", word, "编辑");
-			Click(b, "ad_links.aspx", word, "更新", Field(b.Html, word, "wordlink"), word + "改", Field(b.Html, word, "url"), "http://b.test/", Field(b.Html, word, "bs"), "2");
+			Click(b, "ad_links.aspx", word, "更新", Field(b, word, "wordlink"), word + "改", Field(b, word, "url"), "http://b.test/", Field(b, word, "bs"), "2");
 			Assert.Equal(word + "改|http://b.test/|2", SiteFixture.Sql("select wordlink,url,bs from ad where id=" + id + ";"));
 
 			Click(b, "ad_links.aspx", word + "改", "删除");

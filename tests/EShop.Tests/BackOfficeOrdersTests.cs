@@ -22,19 +22,10 @@ namespace EShop.Tests
 			return b;
 		}
 
-		// 表格中含 key 这一格的那一行
-		private static string Row(string html, string key)
-		{
-			foreach (string row in html.Split(new string[] { "<tr" }, System.StringSplitOptions.None))
-				if (row.Contains(">" + key + "<"))
-					return row;
-			return "";
-		}
-
 		// 该行中显示为 text 的按钮的名字
-		private static string Button(string html, string key, string text)
+		private static string Button(Browser b, string key, string text)
 		{
-			return Regex.Match(Row(html, key), "name=\"([^\"]+)\" value=\"" + text + "\"").Groups[1].Value;
+			return Regex.Match(b.Row(">" + key + "<"), "name=\"([^\"]+)\" value=\"" + text + "\"").Groups[1].Value;
 		}
 
 		// 存一张订单：甲 30元3分×2，乙 12元1分×3（合计 96 元 9 分），返回 sub_id
@@ -73,14 +64,14 @@ namespace EShop.Tests
 			SiteFixture.AddMember(name, "pw", "会员");
 			Browser b = Admin();
 			b.Get("ad_user.aspx");
-			b.PostBack("ad_user.aspx", Button(b.Html, name, "编辑"), "编辑");
-			string p = Regex.Match(Row(b.Html, name), "name=\"([^\"]+\\$)usermail\"").Groups[1].Value;
+			b.PostBack("ad_user.aspx", Button(b, name, "编辑"), "编辑");
+			string p = Regex.Match(b.Row(">" + name + "<"), "name=\"([^\"]+\\$)usermail\"").Groups[1].Value;
 			b.PostBack("ad_user.aspx", p + "usermail", "v@mail.test", p + "user_postcode", "100001", p + "user_adds", "新址", p + "regtime", "2026-2-2",
-				p + "savemoney", "8", p + "drlist", "VIP", Button(b.Html, name, "更新"), "更新");
-			Assert.Contains("<td>VIP</td>", Row(b.Html, name));
+				p + "savemoney", "8", p + "drlist", "VIP", Button(b, name, "更新"), "更新");
+			Assert.Contains("<td>VIP</td>", b.Row(">" + name + "<"));
 			Assert.Equal("VIP|8|新址", SiteFixture.Sql("select user_type,savemoney,user_adds from users where username='" + name + "';"));
-			b.PostBack("ad_user.aspx", Button(b.Html, name, "删除"), "删除");
-			Assert.Equal("", Row(b.Html, name));
+			b.PostBack("ad_user.aspx", Button(b, name, "删除"), "删除");
+			Assert.Equal("", b.Row(">" + name + "<"));
 			Assert.Equal("0", SiteFixture.Sql("select count(*) from users where username='" + name + "';"));
 		}
 
@@ -99,7 +90,7 @@ namespace EShop.Tests
 			b.PostBack("ad_searchuser.aspx", "searchuser", c + "@mail", "searchbutton", "查找");
 			Assert.Contains(">" + c + "<", b.Html);
 			Assert.DoesNotContain(">" + a + "<", b.Html);
-			b.PostBack("ad_searchuser.aspx", Button(b.Html, c, "删除"), "删除");
+			b.PostBack("ad_searchuser.aspx", Button(b, c, "删除"), "删除");
 			Assert.Equal("0", SiteFixture.Sql("select count(*) from users where username='" + c + "';"));
 		}
 
@@ -111,7 +102,7 @@ namespace EShop.Tests
 			string id = SiteFixture.Sql("select ID from users where username='" + name + "';");
 			Browser b = Admin();
 			b.Get("ad_user.aspx");
-			Assert.Contains("ad_modify.aspx?id=" + id, Row(b.Html, name));
+			Assert.Contains("ad_modify.aspx?id=" + id, b.Row(">" + name + "<"));
 			Assert.Contains("value=\"地址" + name + "\"", b.Get("ad_modify.aspx?id=" + id));
 			b.PostBack("ad_modify.aspx?id=" + id, "usermail", "m@mail.test", "usertel", "0109999", "user_postcode", "100002",
 				"user_adds", "改址", "user_namec", "改名", "savemoney", "120", "mybutton", "保存");
@@ -128,7 +119,7 @@ namespace EShop.Tests
 			SiteFixture.AddMember("buy" + number, "pw", "会员");
 			Browser b = Admin();
 			b.Get("ad_subp.aspx");
-			b.PostBack("ad_subp.aspx", Button(b.Html, number, "处理"), "处理");
+			b.PostBack("ad_subp.aspx", Button(b, number, "处理"), "处理");
 			Assert.Equal("/ad_subm.aspx?sub_id=" + id, b.Url.PathAndQuery);
 			Assert.Contains("<td>总和为: </td><td>&nbsp;</td><td>&nbsp;</td><td>96</td>", b.Html);
 			b.PostBack("ad_subm.aspx?sub_id=" + id, "mybutton1", "通过订单");
@@ -145,8 +136,8 @@ namespace EShop.Tests
 			AddOrder(number, 0);
 			Browser b = Admin();
 			b.Get("ad_subp.aspx");
-			b.PostBack("ad_subp.aspx", Button(b.Html, number, "删除"), "删除");
-			Assert.Equal("", Row(b.Html, number));
+			b.PostBack("ad_subp.aspx", Button(b, number, "删除"), "删除");
+			Assert.Equal("", b.Row(">" + number + "<"));
 			Assert.Equal("0|0", Left(number));
 		}
 
@@ -157,8 +148,8 @@ namespace EShop.Tests
 			AddOrder(number, -1);
 			Browser b = Admin();
 			b.Get("ad_submit.aspx");
-			b.PostBack("ad_submit.aspx", Button(b.Html, number, "删除"), "删除");
-			Assert.Equal("", Row(b.Html, number));
+			b.PostBack("ad_submit.aspx", Button(b, number, "删除"), "删除");
+			Assert.Equal("", b.Row(">" + number + "<"));
 			Assert.Equal("0|0", Left(number));
 		}
 
@@ -168,7 +159,8 @@ namespace EShop.Tests
 			string number = "hv" + Browser.Unique;
 			string id = AddOrder(number, -1);
 			Browser b = Admin();
-			Assert.Contains("ad_viewsub.aspx?sub_id=" + id, Row(b.Get("ad_submit.aspx"), number));
+			b.Get("ad_submit.aspx");
+			Assert.Contains("ad_viewsub.aspx?sub_id=" + id, b.Row(">" + number + "<"));
 			Assert.Contains("<td>96</td>", b.Get("ad_viewsub.aspx?sub_id=" + id));
 			b.PostBack("ad_viewsub.aspx?sub_id=" + id, "mybutton2", "确认收款");
 			Assert.Contains("订单删除成功", b.Html);
@@ -181,7 +173,8 @@ namespace EShop.Tests
 			string number = "rp" + Browser.Unique;
 			AddOrder(number, -1);
 			Browser b = Admin();
-			Assert.Contains("ad_report.aspx?sub_number=" + number, Row(b.Get("ad_submit.aspx"), number));
+			b.Get("ad_submit.aspx");
+			Assert.Contains("ad_report.aspx?sub_number=" + number, b.Row(">" + number + "<"));
 			b.Get("ad_report.aspx?sub_number=" + number);
 			Assert.Contains("<td>乙" + number + "</td><td><span id=\"myrepeater_ctl02_label1_1\">12</span></td><td><span id=\"myrepeater_ctl02_label2_1\">3</span></td><td><span id=\"myrepeater_ctl02_label3_1\">36</span></td>", b.Html);
 			Assert.Contains("<td>总和为: </td><td>&nbsp;</td><td>&nbsp;</td><td>96</td>", b.Html);
@@ -208,13 +201,13 @@ namespace EShop.Tests
 			SiteFixture.Sql("insert into ts(user_name,sub_number,ts_date) values('buy" + one + "','" + one + "','2026-3-1'),('buy" + two + "','" + two + "','2026-3-2');");
 			Browser b = Admin();
 			b.Get("ad_subr.aspx");
-			b.PostBack("ad_subr.aspx", Button(b.Html, one, "删除投诉"), "删除投诉");
+			b.PostBack("ad_subr.aspx", Button(b, one, "删除投诉"), "删除投诉");
 			Assert.Equal("0", SiteFixture.Sql("select count(*) from ts where sub_number='" + one + "';"));
 			Assert.Equal("1|2", Left(one));
-			b.PostBack("ad_subr.aspx", Button(b.Html, two, "删除投诉及订单"), "删除投诉及订单");
+			b.PostBack("ad_subr.aspx", Button(b, two, "删除投诉及订单"), "删除投诉及订单");
 			Assert.Equal("0", SiteFixture.Sql("select count(*) from ts where sub_number='" + two + "';"));
 			Assert.Equal("0|0", Left(two));
-			Assert.Equal("", Row(b.Html, two));
+			Assert.Equal("", b.Row(">" + two + "<"));
 		}
 	}
 }

@@ -52,10 +52,9 @@ namespace EShop.Tests
 		}
 
 		// 表格中含 text 的那一行里的回发目标
-		private static MatchCollection Targets(string html, string text)
+		private static MatchCollection Targets(Browser b, string text)
 		{
-			Match row = Regex.Match(html, "<tr>((?!</tr>).)*" + Regex.Escape(text) + "((?!</tr>).)*</tr>", RegexOptions.Singleline);
-			return Regex.Matches(WebUtility.HtmlDecode(row.Value), "__doPostBack\\('([^']*)'");
+			return Regex.Matches(WebUtility.HtmlDecode(b.Row(text)), "__doPostBack\\('([^']*)'");
 		}
 
 		[Fact]
@@ -165,7 +164,7 @@ namespace EShop.Tests
 			string number = "bedit" + Browser.Unique;
 			string id = Order(number, number, 0);
 			b.Get("subpass.aspx");
-			b.PostBack("subpass.aspx", "__EVENTTARGET", Targets(b.Html, number + "<")[0].Groups[1].Value, "__EVENTARGUMENT", "");
+			b.PostBack("subpass.aspx", "__EVENTTARGET", Targets(b, number + "<")[0].Groups[1].Value, "__EVENTARGUMENT", "");
 			Assert.EndsWith("submoredit.aspx", b.Url.AbsolutePath);
 			Assert.Contains("value=\"旧地址\"", b.Html);
 			b.PostBack(b.Url.PathAndQuery.TrimStart('/'), "sub_to", "赵六", "sub_adds", "改后地址", "sub_tel", "333",
@@ -194,7 +193,7 @@ namespace EShop.Tests
 			Order(user, user + "-1", 0);
 			Order(user, user + "-2", 0);
 			b.Get("subpass.aspx");
-			b.PostBack("subpass.aspx", "__EVENTTARGET", Targets(b.Html, user + "-1<")[1].Groups[1].Value, "__EVENTARGUMENT", "");
+			b.PostBack("subpass.aspx", "__EVENTTARGET", Targets(b, user + "-1<")[1].Groups[1].Value, "__EVENTARGUMENT", "");
 			Assert.Equal("00", Count("sub", user + "-1") + Count("basket", user + "-1"));
 			string box = Regex.Match(b.Html, "name=\"([^\"]*chkExport)\"").Groups[1].Value;
 			b.PostBack("subpass.aspx", box, "on", "cmdFindSelected", "删除所选");

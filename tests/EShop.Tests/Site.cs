@@ -149,6 +149,15 @@ namespace EShop.Tests
 			return Read(http.GetAsync(baseUrl + path).Result);
 		}
 
+		// 当前页面表格中含 text 的那一行
+		public string Row(string text)
+		{
+			foreach (Match m in Regex.Matches(Html, "<tr[^>]*>.*?</tr>", RegexOptions.Singleline))
+				if (m.Value.Contains(text))
+					return m.Value;
+			return "";
+		}
+
 		public byte[] GetBytes(string path)
 		{
 			return http.GetByteArrayAsync(baseUrl + path).Result;
