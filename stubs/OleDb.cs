@@ -1,11 +1,13 @@
 // 替代品：Mono 没有实现 System.Data.OleDb，原程序的 SQL Server/Access 数据库也无法获得。
 // 本文件以同名类（命名空间 System.Data.OleDb）顶替 Base 所用的 OleDb 类，交给 System.Data.SQLite 执行，
 // 并做原数据库引擎对这些 SQL 所做的事：select top N 改为 limit N，去掉 [dbo]. 前缀，? 参数按位置绑定，
-// 首列首行的 Int64 在 Int32 范围内时返回 Int32，SQLite 的错误以 OleDbException 抛出。
+// 首列首行的 Int64 在 Int32 范围内时返回 Int32，把非数字文本 CAST 为 decimal 时报错（SQLite 会得 0），
+// SQLite 的错误以 OleDbException 抛出。
 using System;
 using System.Data;
 using System.Data.Common;
 using System.Data.SQLite;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace System.Data.OleDb
@@ -133,6 +135,7 @@ namespace System.Data.OleDb
 		internal SQLiteCommand Inner = new SQLiteCommand();
 		private OleDbConnection connection;
 		private OleDbTransaction transaction;
+		private string castError;
 
 		public OleDbCommand()
 		{
@@ -147,7 +150,7 @@ namespace System.Data.OleDb
 		public string CommandText
 		{
 			get { return Inner.CommandText; }
-			set { Inner.CommandText = Translate(value); }
+			set { Inner.CommandText = Translate(value); castError = CastError(value); }
 		}
 
 		public OleDbConnection Connection
@@ -179,8 +182,27 @@ namespace System.Data.OleDb
 			return sql;
 		}
 
+		//SQL Server 无法把非数字文本转换为 decimal，执行时报错
+		internal static string CastError(string sql)
+		{
+			if (sql == null)
+				return null;
+			decimal d;
+			foreach (Match m in Regex.Matches(sql, @"\bCAST\('((?:[^']|'')*)' AS decimal", RegexOptions.IgnoreCase))
+				if (!decimal.TryParse(m.Groups[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+					return "Error converting data type varchar to numeric: '" + m.Groups[1].Value + "'";
+			return null;
+		}
+
+		internal void CheckCast()
+		{
+			if (castError != null)
+				throw new OleDbException(castError, null);
+		}
+
 		public int ExecuteNonQuery()
 		{
+			CheckCast();
 			try
 			{
 				return Inner.ExecuteNonQuery();
@@ -193,6 +215,7 @@ namespace System.Data.OleDb
 
 		public OleDbDataReader ExecuteReader()
 		{
+			CheckCast();
 			try
 			{
 				return new OleDbDataReader(Inner.ExecuteReader());
@@ -205,6 +228,7 @@ namespace System.Data.OleDb
 
 		public object ExecuteScalar()
 		{
+			CheckCast();
 			try
 			{
 				object obj = Inner.ExecuteScalar();
@@ -242,6 +266,7 @@ namespace System.Data.OleDb
 
 		public int Fill(DataSet dataSet)
 		{
+			selectCommand.CheckCast();
 			try
 			{
 				return inner.Fill(dataSet);
@@ -254,6 +279,7 @@ namespace System.Data.OleDb
 
 		public int Fill(DataSet dataSet, string srcTable)
 		{
+			selectCommand.CheckCast();
 			try
 			{
 				return inner.Fill(dataSet, srcTable);
@@ -266,6 +292,7 @@ namespace System.Data.OleDb
 
 		public int Fill(DataSet dataSet, int startRecord, int maxRecords, string srcTable)
 		{
+			selectCommand.CheckCast();
 			try
 			{
 				return inner.Fill(dataSet, startRecord, maxRecords, srcTable);

@@ -101,6 +101,10 @@ namespace eshop
 			string subnumber=dgCustomPage.DataKeys[e.Item.ItemIndex].ToString();
 
 			myts.DelBySubnumber(subnumber);
+			if(dgCustomPage.Items.Count==1&&dgCustomPage.CurrentPageIndex>0)
+				dgCustomPage.CurrentPageIndex-=1;
+			DataGridDataBind();
+			ShowStats();
 
 		}
 
@@ -253,9 +257,9 @@ namespace eshop
 					chk = (CheckBox) i.FindControl("chkExport");
 					if(chk.Checked)
 					{
-						//订单编号
 						selected=((Label)i.FindControl("lblColumn")).Text;
-						string subnumber=selected.ToString().Trim();
+						//订单编号
+						string subnumber=dgCustomPage.DataKeys[i.ItemIndex].ToString().Trim();
 
 						mysub.DelSubnumber(subnumber);
 						//购物篮内订购单删除

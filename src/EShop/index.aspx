@@ -12,6 +12,7 @@
 验证码 <input type="text" name="yz" size="4"> <img src="code.aspx">
 <input type="submit" value="登录"> <a href="reg.aspx">注册</a>
 </form>
+<a href="modify.aspx">修改资料</a> <a href="cashs.aspx">收银台</a> <a href="subpass.aspx">我的订单</a> <a href="submitsub.aspx">已处理订单</a> <a href="tousu.aspx">投诉</a> <a href="allinfo.aspx">网站信息</a>
 <uc1:insearch id="insearch1" runat="server"></uc1:insearch>
 <uc1:insort id="insort1" runat="server"></uc1:insort>
 <uc1:center id="center1" runat="server"></uc1:center>

@@ -3,6 +3,7 @@
 <html>
 <head><title>用户注册</title></head>
 <body>
+<%= new eshop.Sys().GetSysReg()["reg"] %>
 <form method="post" action="regsave.aspx">
 用户名 <input type="text" name="user_name"><br>
 密码 <input type="password" name="user_pass"><br>

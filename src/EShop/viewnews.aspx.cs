@@ -51,7 +51,7 @@ namespace eshop
 					if(Functions.IsNumber(i)==false)				//是否合法查询
 					{
 						Response.Write("<p align=center><b>请勿进行非法操作</b></p>");
-						Response.End();
+						return;
 					}
 					DataTable dt=myview.GetNewsByIdX(i);
 					if(dt.Rows.Count==0)

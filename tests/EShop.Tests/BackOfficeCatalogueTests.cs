@@ -242,6 +242,7 @@ namespace EShop.Tests
 			Assert.Contains("注册协议修改成功", b.Html);
 			Assert.Equal("第一条" + Browser.Unique + "<br>&quot;遵守&quot;", SiteFixture.Sql("select reg from system;"));
 			Assert.Contains("第一条" + Browser.Unique + "\r\n&quot;遵守&quot;</textarea>", b.Get("ad_xieyi.aspx"));
+			Assert.Contains("第一条" + Browser.Unique + "<br>&quot;遵守&quot;", new Browser(site).Get("reg.aspx"));
 		}
 
 		[Fact]

@@ -195,15 +195,21 @@ namespace EShop.Tests
 		[Fact]
 		public void ComplaintsAreDeletedAloneOrWithTheirOrder()
 		{
-			string one = "t1" + Browser.Unique, two = "t2" + Browser.Unique;
+			string one = "t1" + Browser.Unique, two = "t2" + Browser.Unique, three = "t3" + Browser.Unique;
 			AddOrder(one, -1);
 			AddOrder(two, -1);
-			SiteFixture.Sql("insert into ts(user_name,sub_number,ts_date) values('buy" + one + "','" + one + "','2026-3-1'),('buy" + two + "','" + two + "','2026-3-2');");
+			AddOrder(three, -1);
+			SiteFixture.Sql("insert into ts(user_name,sub_number,ts_date) values('buy" + one + "','" + one + "','2026-3-1'),('buy" + two + "','" + two + "','2026-3-2'),('buy" + three + "','" + three + "','2026-3-3');");
 			Browser b = Admin();
 			b.Get("ad_subr.aspx");
 			b.PostBack("ad_subr.aspx", Button(b, one, "删除投诉"), "删除投诉");
 			Assert.Equal("0", SiteFixture.Sql("select count(*) from ts where sub_number='" + one + "';"));
 			Assert.Equal("1|2", Left(one));
+			Assert.Equal("", b.Row(">" + one + "<"));
+			string box = Regex.Match(b.Row(">" + three + "<"), "name=\"([^\"]+chkExport)\"").Groups[1].Value;
+			b.PostBack("ad_subr.aspx", box, "on", "cmdFindSelected2", "删除选中投诉及订单");
+			Assert.Equal("0", SiteFixture.Sql("select count(*) from ts where sub_number='" + three + "';"));
+			Assert.Equal("0|0", Left(three));
 			b.PostBack("ad_subr.aspx", Button(b, two, "删除投诉及订单"), "删除投诉及订单");
 			Assert.Equal("0", SiteFixture.Sql("select count(*) from ts where sub_number='" + two + "';"));
 			Assert.Equal("0|0", Left(two));

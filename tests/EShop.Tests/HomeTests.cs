@@ -24,6 +24,8 @@ namespace EShop.Tests
 			Assert.Contains("views.aspx?hw_id=" + id + "'>" + name, html);
 			Assert.Contains("新闻" + Browser.Unique, html);
 			Assert.Contains("action=\"login.aspx\"", html);
+			foreach (string page in new string[] { "modify.aspx", "cashs.aspx", "subpass.aspx", "submitsub.aspx", "tousu.aspx", "allinfo.aspx" })
+				Assert.Contains("href=\"" + page + "\"", html);
 		}
 
 		[Fact]

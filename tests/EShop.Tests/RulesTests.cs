@@ -99,5 +99,17 @@ namespace EShop.Tests
 			ts.DelBySubnumber("rule_ts_order");
 			Assert.False(ts.IsExist("rule_ts_order"));
 		}
+
+		[Fact]
+		public void AMoneyThatIsNotANumberIsRefusedAndLeavesTheMemberAsHeWas()
+		{
+			Users users = new Users();
+			Assert.True(users.AddUser("rule_money", "pw", "m@mail.test", "2026-1-1", "2026-1-1", "会员", "", "", "", "", "", "", "12"));
+			string id = users.GetUserRow("rule_money")["id"].ToString();
+			Assert.False(users.UpdateUsersData(id, "m@mail.test", "", "", "", "", "十元"));
+			Assert.Equal(12m, System.Convert.ToDecimal(users.GetUserRow("rule_money")["savemoney"]));
+			Assert.True(users.UpdateUsersData(id, "m@mail.test", "", "", "", "", "20"));
+			Assert.Equal(20m, System.Convert.ToDecimal(users.GetUserRow("rule_money")["savemoney"]));
+		}
 	}
 }

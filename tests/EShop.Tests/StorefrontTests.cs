@@ -96,6 +96,7 @@ namespace EShop.Tests
 			b.Post("modifysave.aspx", "user_pass", "after", "user_mail", "new@mail.test", "user_adds", "新地址", "user_tel", "999",
 				"user_postcode", "200002", "user_namec", "新名");
 			Assert.Contains("用户资料更改完毕", b.Html);
+			Assert.Contains("content=\"3;url=index.aspx\"", b.Html);
 			Assert.Equal(Md5("after") + "|new@mail.test|新地址|999|200002|新名",
 				SiteFixture.Sql("select userpass,usermail,user_adds,usertel,user_postcode,user_namec from users where username='" + name + "';"));
 		}
@@ -214,6 +215,7 @@ namespace EShop.Tests
 			b.Get("viewnews.aspx?news_id=" + id + "x");
 			Assert.Contains("请勿进行非法操作", b.Html);
 			Assert.DoesNotContain("正文" + title, b.Html);
+			Assert.DoesNotContain("Exception", b.Html);
 			b.Get("viewnews.aspx?news_id=");
 			Assert.EndsWith("index.aspx", b.Url.AbsolutePath);
 		}
