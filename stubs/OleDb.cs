@@ -182,14 +182,14 @@ namespace System.Data.OleDb
 			return sql;
 		}
 
-		//SQL Server 无法把非数字文本转换为 decimal，执行时报错
+		//SQL Server 无法把非数字文本（含指数写法）转换为 decimal，执行时报错
 		internal static string CastError(string sql)
 		{
 			if (sql == null)
 				return null;
 			decimal d;
 			foreach (Match m in Regex.Matches(sql, @"\bCAST\('((?:[^']|'')*)' AS decimal", RegexOptions.IgnoreCase))
-				if (!decimal.TryParse(m.Groups[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+				if (!decimal.TryParse(m.Groups[1].Value, NumberStyles.Float & ~NumberStyles.AllowExponent, CultureInfo.InvariantCulture, out d))
 					return "Error converting data type varchar to numeric: '" + m.Groups[1].Value + "'";
 			return null;
 		}
