@@ -2,6 +2,8 @@ using EShop.Models;
 using System;
 using System.Data;
 using System.Data.Entity;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Mvc;
 
@@ -38,7 +40,10 @@ namespace EShop.Controllers
             string SecretAns = Request["SecretAnswer"];
             User u = db.Users.Find(name);
             if (u != null && u.SecretAnswer == SecretAns)
+            {
+                Session["reset"] = u.UserName;
                 return ResetPassword(u);
+            }
             return RedirectToAction("ForgetPassword");
 
         }
@@ -51,7 +56,11 @@ namespace EShop.Controllers
         [HttpPost]
         public ActionResult changePassword(User n)
         {
-            db.Entry(n).State = EntityState.Modified;
+            if (Session["reset"] == null || !Session["reset"].Equals(n.UserName))
+                return RedirectToAction("ForgetPassword");
+            User u = db.Users.Find(n.UserName);
+            u.Password = n.Password;
+            Session.Remove("reset");
             db.SaveChanges();
             return RedirectToAction("Login");
         }
@@ -107,8 +116,11 @@ namespace EShop.Controllers
                 {
 
                     HttpPostedFileBase file = Request.Files[i];
-                    file.SaveAs(Server.MapPath("~\\Files\\" + file.FileName));
-                    u.ProfilePhoto = file.FileName;
+                    string fileName = Path.GetFileName(file.FileName.Replace('\\', '/'));
+                    if (!Regex.IsMatch(fileName, @"\.(jpg|jpeg|gif|png|bmp)$", RegexOptions.IgnoreCase))
+                        continue;
+                    file.SaveAs(Server.MapPath("~\\Files\\" + fileName));
+                    u.ProfilePhoto = fileName;
 
                 }
 
@@ -145,14 +157,20 @@ namespace EShop.Controllers
         [HttpPost]
         public ActionResult changeUserInfo(User u)
         {
+            User me = Session["UserName"] as User;
+            if (me == null || me.Id != u.Id || me.UserName != u.UserName)
+                return RedirectToAction("Index", "Home");
             if (ModelState.IsValid)
             {
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
 
                     HttpPostedFileBase file = Request.Files[i];
-                    file.SaveAs(Server.MapPath("~\\Files\\" + file.FileName));
-                    u.ProfilePhoto = file.FileName;
+                    string fileName = Path.GetFileName(file.FileName.Replace('\\', '/'));
+                    if (!Regex.IsMatch(fileName, @"\.(jpg|jpeg|gif|png|bmp)$", RegexOptions.IgnoreCase))
+                        continue;
+                    file.SaveAs(Server.MapPath("~\\Files\\" + fileName));
+                    u.ProfilePhoto = fileName;
 
                 }
                 db.Entry(u).State = EntityState.Modified;

@@ -3,7 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Mvc;
 
@@ -57,6 +59,8 @@ namespace EShop.Controllers
    
         public ActionResult Edit(int id)
         {
+            if (Session["admin"] == null)
+                return RedirectToAction("adminLogin");
             foreach (var item in db.Users.Where(a => a.Id.Equals(id)))
             {
 
@@ -74,14 +78,19 @@ namespace EShop.Controllers
         [HttpPost]
         public ActionResult Edit(User user)
         {
+            if (Session["admin"] == null)
+                return RedirectToAction("adminLogin");
             if(ModelState.IsValid)
             {
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
 
                     HttpPostedFileBase file = Request.Files[i];
-                    file.SaveAs(Server.MapPath("~\\Files\\" + file.FileName));
-                    user.ProfilePhoto = file.FileName;
+                    string fileName = Path.GetFileName(file.FileName.Replace('\\', '/'));
+                    if (!Regex.IsMatch(fileName, @"\.(jpg|jpeg|gif|png|bmp)$", RegexOptions.IgnoreCase))
+                        continue;
+                    file.SaveAs(Server.MapPath("~\\Files\\" + fileName));
+                    user.ProfilePhoto = fileName;
                     Console.WriteLine(user.ProfilePhoto);
 
                 }
@@ -97,6 +106,8 @@ namespace EShop.Controllers
         public ActionResult Delete(int id)
         {
 
+            if (Session["admin"] == null)
+                return RedirectToAction("adminLogin");
             foreach (var item in db.Users.Where(a => a.Id.Equals(id)))
             {
                 if (item.Equals(""))
@@ -111,6 +122,8 @@ namespace EShop.Controllers
     
         public ActionResult DeleteConfirmed(int Id)
         {
+            if (Session["admin"] == null)
+                return RedirectToAction("adminLogin");
             User user = db.Users.Where(a => a.Id.Equals(Id)).FirstOrDefault();
             db.Users.Remove(user);
             db.SaveChanges();

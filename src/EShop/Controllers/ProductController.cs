@@ -1,5 +1,7 @@
 using EShop.Models;
 using System;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.UI.WebControls;
@@ -29,6 +31,8 @@ namespace EShop.Controllers
 
         public ActionResult Index(Product p)
         {
+            if (Session["admin"] == null)
+                return RedirectToAction("Index", "Admin");
             int code = p.Code;
             if(db.Products.Find(code) != null)
                 ModelState.AddModelError("Code", "Code Already Exist");
@@ -40,8 +44,11 @@ namespace EShop.Controllers
                 for(int i =0;i< Request.Files.Count; i++)
                     {
                         HttpPostedFileBase file = Request.Files[i];
-                        file.SaveAs(Server.MapPath("~\\Content\\images\\" + file.FileName));
-                        p.ImagePath = file.FileName;
+                        string fileName = Path.GetFileName(file.FileName.Replace('\\', '/'));
+                        if (!Regex.IsMatch(fileName, @"\.(jpg|jpeg|gif|png|bmp)$", RegexOptions.IgnoreCase))
+                            continue;
+                        file.SaveAs(Server.MapPath("~\\Content\\images\\" + fileName));
+                        p.ImagePath = fileName;
                         
                     }
                 db.Products.Add(p);
