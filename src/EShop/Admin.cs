@@ -94,7 +94,7 @@ namespace eshop
 			strSQL = "Delete from admin where admin_id = "+admin_id;
 			try
 			{
-				ExecuteSql4Value(strSQL);
+				ExecuteSql(strSQL);
 				return true;            
 			}
 			catch

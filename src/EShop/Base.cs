@@ -8,6 +8,7 @@ namespace eshop
 	{
 		protected static string strConn = System.Configuration.ConfigurationSettings.AppSettings["MDBpath"];//取得配置信息;
 
+		[ThreadStatic]
 		protected static string strSQL;
 
 		private int m_ID;

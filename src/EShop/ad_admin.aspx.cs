@@ -236,6 +236,7 @@ namespace eshop
 			}
 			catch
 			{ 
+				Response.Write("<br><br>管理员删除失败");
 			}
 		}
 

@@ -25,6 +25,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<br><br>管理员添加失败");
 			}
 		}
 

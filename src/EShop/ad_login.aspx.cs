@@ -36,12 +36,13 @@ namespace eshop
 			{
 				string Code=Request["Code"].ToString().Trim();
 				string verifycode=Session["VerifyCode"].ToString();
+				Session["VerifyCode"]=null;
 				if(verifycode!=Code)
 					Response.Write("<br><div align=center>验证码错误！请重新输入<div>");
 				else
 				{
 					txt_name=Request["name"].ToString().Trim();
-					txt_pass=Request["Pass"].ToString().Trim();
+					txt_pass=Session["Pass"].ToString().Trim();
 					if(myadmin.Check(txt_name,txt_pass))
 					{
 						try
@@ -60,7 +61,8 @@ namespace eshop
 			}
 			catch
 			{
-
+				if(Request["Code"]!=null && Session["admin_name"]==null)
+					Response.Write("<br><div align=center>登录失败！请重新输入<div>");
 			}
 		}
 
@@ -114,7 +116,9 @@ namespace eshop
 		private void myButton2_Click(object sender, System.EventArgs e)
 		{
             Session["VerifyCode"] = Session["VNum"];
-			string url = "ad_login.aspx?name="+ Username.Text.ToString()+"&Pass="+Password.Text.ToString()+"&Code="+VerifyCode.Text.ToString();
+			Session["VNum"] = null;
+			Session["Pass"] = Password.Text;
+			string url = "ad_login.aspx?name="+ Server.UrlEncode(Username.Text)+"&Code="+Server.UrlEncode(VerifyCode.Text);
 			Response.Redirect(url);
 		}
 	}

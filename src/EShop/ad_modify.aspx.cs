@@ -48,7 +48,7 @@ namespace eshop
 			}
 			catch
 			{
-
+				Response.Write("此信息不存在或者已被删除");
 			}
 		}
 

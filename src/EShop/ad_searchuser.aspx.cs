@@ -30,7 +30,7 @@ namespace eshop
 
 		Users myusers=new Users();
 
-		protected static string str;
+		protected string str;
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			if(Session["admin_name"]==null)

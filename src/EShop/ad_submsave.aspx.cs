@@ -33,7 +33,9 @@ namespace eshop
 				subrow=mysub.GetSubById(sub_id);
 				sub_number=subrow["sub_number"].ToString();
 				user_id=subrow["user_name"].ToString();
-				if(action=="pass")
+				if(action=="pass" && subrow["sub_check"].ToString()!="0")
+					Response.Write("<br><br>订单已经确认");
+				else if(action=="pass")
 				{
 					bool sign=true;
 					p_price=mybasket.GetBuymoney(sub_number).ToString();

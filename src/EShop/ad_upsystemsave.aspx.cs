@@ -62,6 +62,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<br><br>系统更新失败");
 			}
 		}
 

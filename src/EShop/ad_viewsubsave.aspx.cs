@@ -40,6 +40,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<br><br>订单删除失败");
 			}
 		}
 

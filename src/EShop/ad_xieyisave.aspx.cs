@@ -29,6 +29,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<br><br>注册协议修改失败");
 			}
 		}
 

@@ -127,6 +127,9 @@ namespace EShop.Tests
 			Assert.Equal("-1", SiteFixture.Sql("select sub_check from sub where sub_id=" + id + ";"));
 			Assert.Equal("7|3", SiteFixture.Sql("select group_concat(hw_buys,'|') from (select hw_buys from hw where hw_name in ('甲" + number + "','乙" + number + "') order by hw_id);"));
 			Assert.Equal("96|9", SiteFixture.Sql("select user_buymoney,savemoney from users where username='buy" + number + "';"));
+			Assert.Contains("订单已经确认", b.Get("ad_submsave.aspx?action=pass&sub_id=" + id));
+			Assert.Equal("7|3", SiteFixture.Sql("select group_concat(hw_buys,'|') from (select hw_buys from hw where hw_name in ('甲" + number + "','乙" + number + "') order by hw_id);"));
+			Assert.Equal("96|9", SiteFixture.Sql("select user_buymoney,savemoney from users where username='buy" + number + "';"));
 		}
 
 		[Fact]

@@ -38,6 +38,16 @@ namespace EShop.Tests
 			string wrong = code == "0000" ? "1111" : "0000";
 			b.PostBack("ad_login.aspx", "Username", "admin", "Password", "admin", "VerifyCode", wrong, "myButton2", "登录");
 			Assert.Contains("验证码错误", b.Html);
+			for (int i = 0; i < 3 && !b.Html.Contains("用户名或密码错误"); i++)
+			{
+				b.Get("ad_login.aspx");
+				code = b.ReadCode();
+				b.PostBack("ad_login.aspx", "Username", "admin", "Password", "wrongpw", "VerifyCode", code, "myButton2", "登录");
+			}
+			Assert.Contains("用户名或密码错误", b.Html);
+			Assert.DoesNotContain("wrongpw", b.Url.Query);
+			b.PostBack("ad_login.aspx", "Username", "admin", "Password", "admin", "VerifyCode", code, "myButton2", "登录");
+			Assert.Contains("登录失败", b.Html);
 			b.AdminLogin();
 			Assert.Contains("ad_left.aspx", b.Html);
 			Assert.Contains("ad_addhw.aspx", b.Get("ad_left.aspx"));

@@ -101,6 +101,16 @@ namespace EShop.Tests
 		}
 
 		[Fact]
+		public void ADeletedAdminIsReportedAsDeleted()
+		{
+			Admin admin = new Admin();
+			Assert.True(admin.AddAdmin("rule_admin", "pw"));
+			string id = admin.GetAdminPages().Select("admin_name='rule_admin'")[0]["admin_id"].ToString();
+			Assert.True(admin.DelAdmin(id));
+			Assert.False(admin.IsExist("rule_admin"));
+		}
+
+		[Fact]
 		public void AMoneyThatIsNotANumberIsRefusedAndLeavesTheMemberAsHeWas()
 		{
 			Users users = new Users();
