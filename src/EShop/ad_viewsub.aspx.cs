@@ -45,11 +45,11 @@ namespace eshop
 				qian.Text = mydr["qian"].ToString();
 				username.Text = mydr["user_name"].ToString();
 				sub_date.Text = mydr["sub_date"].ToString();
-				sub_to.Text = mydr["sub_to"].ToString();
-				sub_adds.Text = mydr["sub_adds"].ToString();
-				sub_tel.Text = mydr["sub_tel"].ToString();
-				sub_mail.Text = mydr["sub_mail"].ToString();
-				other.Text = mydr["other"].ToString();
+				sub_to.Text = Server.HtmlEncode(mydr["sub_to"].ToString());
+				sub_adds.Text = Server.HtmlEncode(mydr["sub_adds"].ToString());
+				sub_tel.Text = Server.HtmlEncode(mydr["sub_tel"].ToString());
+				sub_mail.Text = Server.HtmlEncode(mydr["sub_mail"].ToString());
+				other.Text = Server.HtmlEncode(mydr["other"].ToString());
 
 				//将购物篮绑定到数据列表控件上
 				myrepeater.DataSource = mybasket.GetBasketBySub( mydr["sub_number"].ToString().Trim() );

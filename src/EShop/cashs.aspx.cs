@@ -40,6 +40,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("读取购物车失败");
 			}
 		}
 

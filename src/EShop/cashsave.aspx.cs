@@ -40,7 +40,7 @@ namespace eshop
 				username = Session["user_name"].ToString().Trim();
 				
 				mydr = myuser.GetUserRow(username);
-				sub_number1 = username + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+				sub_number1 = IsPostBack ? sub_number.Text : username + DateTime.Now.ToString("yyyyMMddHHmmss");
 				sub_number.Text = sub_number1;
 				sub_to.Text = mydr["username"].ToString().Trim();
 				sub_adds.Text = mydr["user_adds"].ToString().Trim();
@@ -51,7 +51,7 @@ namespace eshop
 			}
 			catch
 			{
-
+				Response.Write("读取会员资料失败");
 			}
 		}
 

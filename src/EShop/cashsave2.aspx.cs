@@ -55,21 +55,21 @@ namespace eshop
 				qian1 = Request["qian"].Trim();
 				sub_date = DateTime.Now.ToString();
 
-				sub_number.Text = sub_number1;
-				sub_to.Text = sub_to1;
-				sub_adds.Text = sub_adds1;
-				sub_post.Text = sub_post1;
-				sub_tel.Text = sub_tel1;
-				sub_mail.Text = sub_mail1;
-				other.Text = other1;
-				qian.Text = qian1;
+				sub_number.Text = Server.HtmlEncode(sub_number1);
+				sub_to.Text = Server.HtmlEncode(sub_to1);
+				sub_adds.Text = Server.HtmlEncode(sub_adds1);
+				sub_post.Text = Server.HtmlEncode(sub_post1);
+				sub_tel.Text = Server.HtmlEncode(sub_tel1);
+				sub_mail.Text = Server.HtmlEncode(sub_mail1);
+				other.Text = Server.HtmlEncode(other1);
+				qian.Text = Server.HtmlEncode(qian1);
 
 				if(!mybasket.PassBasket(username,sub_number1))
 				{
 					Response.Write("订单失败");
 				}
 
-				if(!mysub.AddSub(username,sub_number1,sub_to1,sub_adds1,sub_post1,sub_tel1,sub_mail1,other1,qian1,sub_date))
+				else if(!mysub.IsExist(username,sub_number1) && !mysub.AddSub(username,sub_number1,sub_to1,sub_adds1,sub_post1,sub_tel1,sub_mail1,other1,qian1,sub_date))
 				{
 					Response.Write("订单失败");
 				}

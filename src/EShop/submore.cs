@@ -30,6 +30,11 @@ namespace eshop
 		{
 			sub_ids=Request["sub_id"].ToString().Trim();
 			DataRow dr = mysub.GetSubById(sub_ids);
+			if(!object.Equals(Session["user_name"],dr["user_name"].ToString()))
+			{
+				Response.Write("请勿进行非法操作");
+				return;
+			}
 			try
 			{
 				sub_id.Text=sub_ids;
@@ -37,11 +42,11 @@ namespace eshop
 				qian.Text=dr["qian"].ToString();
 				username.Text=dr["user_name"].ToString();
 				sub_date.Text=dr["sub_date"].ToString();
-				sub_to.Text=dr["sub_to"].ToString();
-				sub_adds.Text=dr["sub_adds"].ToString();
-				sub_tel.Text=dr["sub_tel"].ToString();
-				sub_mail.Text=dr["sub_mail"].ToString();
-				other.Text=dr["other"].ToString();
+				sub_to.Text=Server.HtmlEncode(dr["sub_to"].ToString());
+				sub_adds.Text=Server.HtmlEncode(dr["sub_adds"].ToString());
+				sub_tel.Text=Server.HtmlEncode(dr["sub_tel"].ToString());
+				sub_mail.Text=Server.HtmlEncode(dr["sub_mail"].ToString());
+				other.Text=Server.HtmlEncode(dr["other"].ToString());
 				myrepeater.DataSource = mybasket.GetBasketBySub(dr["sub_number"].ToString().Trim());
 				myrepeater.DataBind();
 

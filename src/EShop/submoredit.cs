@@ -33,6 +33,11 @@ namespace eshop
 		{
 			sub_ids=Request["sub_id"].ToString().Trim();
 			DataRow dr = mysub.GetSubById(sub_ids);
+			if(!object.Equals(Session["user_name"],dr["user_name"].ToString()))
+			{
+				Response.Write("请勿进行非法操作");
+				return;
+			}
 			try
 			{
 				sub_id.Text=sub_ids;

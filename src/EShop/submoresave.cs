@@ -25,7 +25,9 @@ namespace eshop
 				DataRow dr = mysub.GetSubById(sub_id);
 				sub_number=dr["sub_number"].ToString();
 				string user_name=dr["user_name"].ToString();
-				if(action=="edit")
+				if(!object.Equals(Session["user_name"],user_name))
+					Response.Write("<br><br>请勿进行非法操作");
+				else if(action=="edit")
 				{
 					string sub_to=Request["sub_to"].Trim();
 					string sub_adds=Request["sub_adds"].Trim();
@@ -57,6 +59,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<br><br>订单操作失败");
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace eshop
 		Ts myts=new Ts(); 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			string locktmp=Session["locktmp"].ToString(); 
+			string locktmp=Convert.ToString(Session["locktmp"]); 
 			if (locktmp=="0")
 			{
 				try

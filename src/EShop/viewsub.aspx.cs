@@ -32,6 +32,11 @@ namespace eshop
 		{
 			sub_ids=Request["sub_id"].ToString().Trim();
 			DataRow row=mysub.GetSubById(sub_ids); 
+			if(!object.Equals(Session["user_name"],row["user_name"].ToString()))
+			{
+				Response.Write("请勿进行非法操作");
+				return;
+			}
 			try
 			{
 				this.sub_id.Text=sub_ids; 
@@ -39,11 +44,11 @@ namespace eshop
 				this.qian.Text=row["qian"].ToString(); 
 				this.username.Text=row["user_name"].ToString();
 				this.sub_date.Text=row["sub_date"].ToString(); 
-				this.sub_to.Text=row["sub_to"].ToString(); 
-				this.sub_adds.Text=row["sub_adds"].ToString();
-				this.sub_tel.Text=row["sub_tel"].ToString(); 
-				this.sub_mail.Text=row["sub_mail"].ToString(); 
-				this.other.Text=row["other"].ToString(); 
+				this.sub_to.Text=Server.HtmlEncode(row["sub_to"].ToString()); 
+				this.sub_adds.Text=Server.HtmlEncode(row["sub_adds"].ToString());
+				this.sub_tel.Text=Server.HtmlEncode(row["sub_tel"].ToString()); 
+				this.sub_mail.Text=Server.HtmlEncode(row["sub_mail"].ToString()); 
+				this.other.Text=Server.HtmlEncode(row["other"].ToString()); 
 				myrepeater.DataSource=mybasket.GetBasketBySub(row["sub_number"].ToString().Trim()); 
 				myrepeater.DataBind(); 
 			}

@@ -24,13 +24,14 @@ namespace eshop
 				string subnumber;
 				DataRow result=mysub.GetSubById(subid);
 				subnumber=result["sub_number"].ToString();
-				if (mysub.DelSubById(subid) && mybasket.DelBasketBySub(subnumber))
+				if (object.Equals(Session["user_name"],result["user_name"].ToString()) && mysub.DelSubById(subid) && mybasket.DelBasketBySub(subnumber))
 					Response.Write("<br><br>订单删除成功");   
 				else
 					Response.Write("<br><br>订单删除失败");   
 			}
 			catch
 			{
+				Response.Write("<br><br>订单删除失败");
 			}
 		}
 

@@ -1,4 +1,5 @@
 using System.Net;
+using System.Threading;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -126,13 +127,16 @@ namespace EShop.Tests
 			Assert.Contains("<td>105</td><td>积分总计: </td><td>&nbsp;</td><td>12</td>", b.Html);
 			b.PostBack("cashs.aspx", "mybutton1.x", "5", "mybutton1.y", "5");
 			Assert.Contains("value=\"地址bcash" + Browser.Unique + "\"", b.Html);
-			Assert.Contains("<span id=\"sub_number\">bcash" + Browser.Unique, b.Html);
-			b.PostBack("cashsave.aspx", "sub_to", "王五", "sub_adds", "新地址", "sub_post", "200000", "sub_tel", "222",
+			string shown = Regex.Match(b.Html, "<span id=\"sub_number\">([^<]+)</span>").Groups[1].Value;
+			Assert.Matches("^bcash" + Browser.Unique + "\\d{14}$", shown);
+			Thread.Sleep(1100);
+			b.PostBack("cashsave.aspx", "sub_to", "王&五", "sub_adds", "新地址", "sub_post", "200000", "sub_tel", "222",
 				"sub_mail", "w@mail.test", "other", "请快递", "qian", "银行转帐", "mybutton1.x", "5", "mybutton1.y", "5");
 			Assert.Contains("<span id=\"qian\">银行转帐</span>", b.Html);
+			Assert.Contains("<span id=\"sub_to\">王&amp;五</span>", b.Html);
 			string number = Regex.Match(b.Html, "<span id=\"sub_number\">([^<]+)</span>").Groups[1].Value;
-			Assert.StartsWith("bcash" + Browser.Unique, number);
-			Assert.Equal("王五|新地址|200000|银行转帐|0", SiteFixture.Sql("select sub_to,sub_adds,sub_post,qian,sub_check from sub where sub_number='" + number + "';"));
+			Assert.Equal(shown, number);
+			Assert.Equal("王&五|新地址|200000|银行转帐|0", SiteFixture.Sql("select sub_to,sub_adds,sub_post,qian,sub_check from sub where sub_number='" + number + "';"));
 			Assert.Equal("2", SiteFixture.Sql("select count(*) from basket where basket_check=-1 and sub_number='" + number + "';"));
 		}
 
@@ -149,6 +153,10 @@ namespace EShop.Tests
 			b.PostBack("submitsub.aspx", "__EVENTTARGET", "btnNext", "__EVENTARGUMENT", "");
 			Assert.Contains(user + "-10<", b.Html);
 			string id = Regex.Match(b.Html, "submore.aspx\\?sub_id=(\\d+)'>" + user + "-10<").Groups[1].Value;
+			Browser other = Member("other", "会员");
+			foreach (string page in new string[] { "submore.aspx?", "submoredit.aspx?", "viewsub.aspx?", "submoresave.aspx?action=del&", "viewsubsave.aspx?" })
+				Assert.DoesNotContain("旧地址", other.Get(page + "sub_id=" + id));
+			Assert.Equal("12", Count("sub", user + "-10") + Count("basket", user + "-10"));
 			b.Get("submore.aspx?sub_id=" + id);
 			Assert.Matches("label3_\\d+\">45<", b.Html);
 			Assert.Contains("<td>总和为: </td><td>&nbsp;</td><td>&nbsp;</td><td>105</td>", b.Html);

@@ -239,6 +239,7 @@ namespace EShop.Tests
 			string number = user + "20260101";
 			SiteFixture.Sql("insert into sub(user_name,sub_number,sub_date) values('" + user + "','" + number + "','2026-1-1');");
 			Browser b = new Browser(site);
+			Assert.DoesNotContain("Exception", b.Post("toususave.aspx", "user_name", user, "sub_number", number));
 			Assert.Contains("action=\"toususave.aspx\"", b.Get("tousu.aspx"));
 			b.Post("toususave.aspx", "user_name", user, "sub_number", number);
 			Assert.Contains("您的投诉订单为", b.Html);
