@@ -54,6 +54,8 @@ namespace eshop
 					curPage = Convert.ToInt32( Request.QueryString["Page"] );
 				else
 					curPage = 1;
+				if ( curPage < 1 || curPage > mypds.PageCount )
+					curPage = 1;
 				mypds.CurrentPageIndex = curPage - 1;
 
 				///显示页码信息

@@ -52,6 +52,8 @@ namespace eshop
 				int pageNo = 1;
 				if ( Request.QueryString["Page"] != null )
 					pageNo = Convert.ToInt32( Request.QueryString["Page"] );
+				if ( pageNo < 1 || pageNo > newsSource.PageCount )
+					pageNo = 1;
 				newsSource.CurrentPageIndex = pageNo - 1;
 
 				///显示页码信息

@@ -26,16 +26,17 @@ namespace eshop
 			}
 			else
 			{
-				string yz=Request["yz"].Trim();		//验证码
-				string temp=Session["VNum"].ToString().Trim();
-				if(temp!=yz) founderr=true;
-				string username=Request["user_name"].ToString().Trim();
-				string userpass=FormsAuthentication.HashPasswordForStoringInConfigFile(Request["user_pass"].ToString().Trim(),"md5");
+				string yz=Convert.ToString(Request["yz"]).Trim();		//验证码
+				string temp=Convert.ToString(Session["VNum"]).Trim();
+				Session["VNum"]=null;
+				if(temp!=yz || temp=="") founderr=true;
+				string username=Convert.ToString(Request["user_name"]).Trim();
+				string userpass=FormsAuthentication.HashPasswordForStoringInConfigFile(Convert.ToString(Request["user_pass"]).Trim(),"md5");
 				if(username==""||userpass=="")
 				{
 					founderr=true;
 				}
-				if(temp!=yz)
+				if(temp!=yz || temp=="")
 					founderr=true;
 				else if(!myusers.IsExist(username))		//用户不存在
 				{

@@ -20,7 +20,7 @@ namespace eshop
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			string lockexe=Session["lockexe"].ToString();
+			string lockexe=Convert.ToString(Session["lockexe"]);
 			if(lockexe=="0")
 				MyDataBind();	
 		}
@@ -57,11 +57,11 @@ namespace eshop
 				string userpostcode=Request["user_postcode"].ToString().Trim();
 				string usernamec=Request["user_namec"].ToString().Trim();
 			
-				vuser_name.Text=username;
-				vuser_mail.Text=usermail;
-				vuser_adds.Text=useradds;
-				vuser_tel.Text=usertel;
-				vuser_postcode.Text=userpostcode;
+				vuser_name.Text=Server.HtmlEncode(username);
+				vuser_mail.Text=Server.HtmlEncode(usermail);
+				vuser_adds.Text=Server.HtmlEncode(useradds);
+				vuser_tel.Text=Server.HtmlEncode(usertel);
+				vuser_postcode.Text=Server.HtmlEncode(userpostcode);
 				string user_type="会员";
 				string user_addtime=System.DateTime.Now.ToString();
 				string user_homeip=Request.ServerVariables["REMOTE_ADDR"].ToString();

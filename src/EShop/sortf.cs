@@ -87,6 +87,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<p align=center><b>请勿进行非法操作</b></p>");
 			}
 		}
 

@@ -62,7 +62,7 @@ namespace eshop
 					if (oRow["tuijian"].ToString()=="True")
 						tuijian.ImageUrl="img/ttt.gif";  
 					else
-						tuijian.ImageUrl="img/ttt.gif";  
+						tuijian.Visible=false;
 				}
 				catch
 				{
@@ -82,6 +82,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<p align=center><b>请勿进行非法操作</b></p>");
 				return; 
 			}
 

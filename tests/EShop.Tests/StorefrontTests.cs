@@ -21,7 +21,7 @@ namespace EShop.Tests
 
 		private static string[] RegFields(string name)
 		{
-			return new string[] { "user_name", name, "user_pass", "pw" + name, "user_mail", name + "@reg.test", "user_adds", "路1号",
+			return new string[] { "user_name", name, "user_pass", "pw" + name, "user_mail", name + "@reg.test", "user_adds", "路1&2号",
 				"user_tel", "0107654", "user_postcode", "100001", "user_namec", "真名" };
 		}
 
@@ -45,6 +45,7 @@ namespace EShop.Tests
 			Assert.Contains("action=\"regsave.aspx\"", b.Get("reg.aspx"));
 			b.Post("regsave.aspx", RegFields(name));
 			Assert.Contains("注册成功", b.Html);
+			Assert.Contains("<span id=\"vuser_adds\">路1&amp;2号</span>", b.Html);
 			Assert.Equal(Md5("pw" + name) + "|" + name + "@reg.test|会员", SiteFixture.Sql("select userpass,usermail,user_type from users where username='" + name + "';"));
 		}
 
@@ -74,7 +75,10 @@ namespace EShop.Tests
 			string code = b.ReadCode();
 			b.Post("login.aspx", "user_name", name, "user_pass", "secret", "yz", code == "0000" ? "1111" : "0000");
 			Assert.Contains("密码或验证码错误", b.Html);
-			b.Post("login.aspx", "user_name", name, "user_pass", "wrong", "yz", b.ReadCode());
+			code = b.ReadCode();
+			b.Post("login.aspx", "user_name", name, "user_pass", "wrong", "yz", code);
+			Assert.Contains("密码或验证码错误", b.Html);
+			b.Post("login.aspx", "user_name", name, "user_pass", "secret", "yz", code);
 			Assert.Contains("密码或验证码错误", b.Html);
 			b.Get("modify.aspx");
 			Assert.EndsWith("index.aspx", b.Url.AbsolutePath);
