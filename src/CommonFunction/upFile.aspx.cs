@@ -66,12 +66,7 @@ namespace CommonFunction
 					if(m_strFileExt == "jpg" || m_strFileExt == "gif" || m_strFileExt == "bmp" || m_strFileExt == "swf")
 					{
 						//添加时间以保证图片名字不重复
-						m_strDateTime=DateTime.Now.Year.ToString()+
-							DateTime.Now.Month.ToString()+
-							DateTime.Now.Day.ToString()+
-							DateTime.Now.Hour.ToString()+
-							DateTime.Now.Minute.ToString()+
-							DateTime.Now.Second.ToString();
+						m_strDateTime=DateTime.Now.ToString("yyyyMMddHHmmssfffffff");
 
 						m_tmpName=m_strDateTime+"."+m_strFileExt;
 						fileUp.PostedFile.SaveAs(strLocalPath+m_tmpName);

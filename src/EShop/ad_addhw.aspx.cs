@@ -29,7 +29,7 @@ namespace eshop
                 {
                     DataRow dr;
                     dr = dt.Rows[i];
-                    Want.Text=Want.Text+string.Format("Group[Groupcount++] = new Array(\"{0}\",\"{1}\",\"{2}\",\"{3}\");\n",dr["sort_id"].ToString(),dr["Nsort_id"].ToString(),dr["sort_name"].ToString(),dr["Nsort_name"].ToString());
+                    Want.Text=Want.Text+string.Format("Group[Groupcount++] = new Array(\"{0}\",\"{1}\",\"{2}\",\"{3}\");\n",dr["sort_id"].ToString(),dr["Nsort_id"].ToString(),HttpUtility.JavaScriptStringEncode(dr["sort_name"].ToString()),HttpUtility.JavaScriptStringEncode(dr["Nsort_name"].ToString()));
 
                     if (sort_id.Items.FindByText(dr["sort_id"].ToString())==null && t_id!=dr["sort_id"].ToString() ) 
                     {

@@ -55,43 +55,43 @@ namespace eshop
 			bool error=false;	//判断是否有错误
 			if(!Functions.IsNumber(hw_cash))
 			{
-				info="<br><li>价格应该为数字";
+				info+="<br><li>价格应该为数字";
 				error=true;
 			}
 			if(!Functions.IsNumber(pifa))
 			{
-				info="<br><li>价格应该为数字";
+				info+="<br><li>价格应该为数字";
 				error=true;
 			}
 			if(!Functions.IsNumber(daili))
 			{
-				info="<br><li>价格应该为数字";
+				info+="<br><li>价格应该为数字";
 				error=true;
 			}
 			if(!Functions.IsNumber(isbn))
 			{
-				info="<br><li>编号应该为数字";
+				info+="<br><li>编号应该为数字";
 				error=true;
 			}
 		
 		
 
-			if(hw_name==null)
+			if(hw_name=="")
 			{
 				info+="<br><li>名称不能为空";
 				error=true;
 			}
-			if(hw_content==null)
+			if(hw_content==null||hw_content=="")
 			{
 				info+="<Br><li>介绍不能为空";
 				error=true;
 			}
-			if(sort_id==null)
+			if(sort_id=="")
 			{
 				info+="<br><li>类别不能为空";
 				error=true;
 			}
-			if(Nsort_id==null)
+			if(Nsort_id=="")
 			{
 				info+="<br><li>类别不能为空";
 				error=true;

@@ -15,15 +15,15 @@ namespace eshop
 			// 在此处放置用户代码以初始化页面
             if (Session["admin_name"] == null)
                 Response.Redirect("ad_login.aspx");
-            if (Request.Form["options"].ToString() == "rename")
+            if (Request.Form["options"] == "rename")
                 mysort.Update(Request.Form["reTitle"].ToString(), Request.Form["subject"].ToString());
-            else if (Request.Form["options"].ToString() == "del")
+            else if (Request.Form["options"] == "del")
             {
                 mysort.DeleteSortById(Request.Form["subject"].ToString());
                 mynsort.DelNsortBySort(Request.Form["subject"].ToString());
                 myhw.DelHwBysort(Request.Form["subject"].ToString());
             }
-            else if (Request.Form["options"].ToString() == "new")
+            else if (Request.Form["options"] == "new")
                 mysort.Add(Request.Form["newTitle"].ToString());
         }
 

@@ -15,14 +15,14 @@ namespace eshop
 				Response.Redirect("ad_login.aspx");
 			// 在此处放置用户代码以初始化页面
  
-            if (Request.Form["options"].ToString() == "rename")
+            if (Request.Form["options"] == "rename")
                 mynsort.UpdateNsort(Request.Form["reTitle"].ToString(), Request.Form["subject"].ToString());
-            else if (Request.Form["options"].ToString() == "del")
+            else if (Request.Form["options"] == "del")
             {
                 mynsort.DeleteNsortById(Request.Form["subject"].ToString());
                 myhw.DeleteHwByNsort(Request.Form["subject"].ToString());
             }
-            else if (Request.Form["options"].ToString() == "new")
+            else if (Request.Form["options"] == "new")
                 mynsort.Add(Request.Form["newTitle"].ToString(), Request.Form["psubject"].ToString());
         
 

@@ -44,6 +44,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<br><br>大类顶部广告修改失败");
 			}
 			try
 			{
@@ -54,6 +55,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<br><br>小类顶部广告修改失败");
 			}
 		
 		}

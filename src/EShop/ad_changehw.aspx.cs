@@ -106,7 +106,7 @@ namespace eshop {
 						// 将服务器内存中的大类，小类对信息填写到Want控件的Text属性中 
 						// 按照规范，分别是分类图片唯一标号,小类图片的唯一标号，大类的中文名，小类的中文名
 						Want.Text+=String.Format("Group[Groupcount++] = new Array(\"{0}\",\"{1}\",\"{2}\",\"{3}\");\n",
-							row["sort_id"].ToString(),row["Nsort_id"].ToString(),row["sort_name"].ToString() ,row["Nsort_name"].ToString());
+							row["sort_id"].ToString(),row["Nsort_id"].ToString(),HttpUtility.JavaScriptStringEncode(row["sort_name"].ToString()) ,HttpUtility.JavaScriptStringEncode(row["Nsort_name"].ToString()));
 
 						// 准备分类信息
 						if(Nsort_id.Items.FindByText(row["Nsort_id"].ToString())==null)
@@ -128,6 +128,7 @@ namespace eshop {
 
 				DropDownListEval(TheSort_id,TheNsort_id);
 			} catch {
+				Response.Write("此信息不存在或者已被删除");
 			}
 		}
 

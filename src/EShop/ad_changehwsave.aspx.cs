@@ -64,20 +64,20 @@ namespace eshop
 				String myReturn=" ";
 				bool ok=false;
 				if(!Functions.IsNumber(hw_cash))
-				{myReturn="<br><li>价格应该为数字";ok=true;}
+				{myReturn+="<br><li>价格应该为数字";ok=true;}
 				if(!Functions.IsNumber(pifa))
-				{myReturn="<br><li>价格应该为数字";ok=true;}
+				{myReturn+="<br><li>价格应该为数字";ok=true;}
 				if(!Functions.IsNumber(daili))
-				{myReturn="<br><li>价格应该为数字";ok=true;}
+				{myReturn+="<br><li>价格应该为数字";ok=true;}
 				if(!Functions.IsNumber(isbn))
-				{myReturn="<br><li>编号应该为数字";ok=true;}
-				if(hw_name==null)
+				{myReturn+="<br><li>编号应该为数字";ok=true;}
+				if(hw_name=="")
 				{myReturn+="<br><li>名称不能为空";ok=true;}
-				if(hw_content==null)
+				if(hw_content=="")
 				{myReturn+="<Br><li>介绍不能为空";ok=true;}
-				if(sort_id==null)
+				if(sort_id=="")
 				{myReturn+="<br><li>类别不能为空";ok=true;}
-				if(Nsort_id==null)
+				if(Nsort_id=="")
 				{myReturn+="<br><li>类别不能为空";ok=true;}
 				
 				if(hw_pic==null) hw_pic="img/noimage.gif";

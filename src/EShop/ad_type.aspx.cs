@@ -267,6 +267,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<br><br>删除失败");
 			}
 		}
 	}

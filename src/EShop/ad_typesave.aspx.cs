@@ -39,6 +39,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<br><br>网站信息分类添加失败");
 			}
 		}
 

@@ -76,9 +76,9 @@ namespace EShop.Tests
 		{
 			Browser b = Admin();
 			string sort = NewSort(U("加大类"));
-			string nsort = NewNsort(U("加小类"), sort);
+			string nsort = NewNsort(U("加\"小类"), sort);
 			b.Get("ad_addhw.aspx");
-			Assert.Contains("new Array(\"" + sort + "\",\"" + nsort + "\",\"" + U("加大类") + "\",\"" + U("加小类") + "\")", b.Html);
+			Assert.Contains("new Array(\"" + sort + "\",\"" + nsort + "\",\"" + U("加大类") + "\",\"" + U("加\\\"小类") + "\")", b.Html);
 			Assert.Contains("<option value=\"" + sort + "\">" + U("加大类"), b.Html);
 			b.PostBack("ad_addhw.aspx", GoodsForm(U("加书"), "30", sort, nsort, "-1", "0", "添加"));
 			Assert.Contains("货物添加成功", b.Html);
@@ -95,7 +95,10 @@ namespace EShop.Tests
 			b.Get("ad_addhw.aspx");
 			b.PostBack("ad_addhw.aspx", GoodsForm(U("拒书"), "三十", sort, nsort, "0", "0", "添加"));
 			Assert.Contains("价格应该为数字", b.Html);
-			Assert.Equal("0", SiteFixture.Sql("select count(*) from hw where hw_name='" + U("拒书") + "';"));
+			b.Get("ad_addhw.aspx");
+			b.PostBack("ad_addhw.aspx", GoodsForm(" ", "30", sort, nsort, "0", "0", "添加"));
+			Assert.Contains("名称不能为空", b.Html);
+			Assert.Equal("0", SiteFixture.Sql("select count(*) from hw where sort_id=" + sort + ";"));
 			b.Get("ad_admin.aspx");
 			b.PostBack("ad_admin.aspx", "adminname", "admin", "adminpass", "x", "mybutton", "添加");
 			Assert.Contains("管理员添加失败", b.Html);
@@ -156,6 +159,10 @@ namespace EShop.Tests
 			string file = Path.Combine(SiteFixture.Root, "src/EShop", m.Groups[1].Value);
 			Assert.Equal("GIF89a", File.ReadAllText(file));
 			File.Delete(file);
+			Match two = Regex.Match(Upload(http, "cover.jpg") + Upload(http, "back.jpg"), "(pic/[0-9]+\\.jpg)'.*(pic/[0-9]+\\.jpg)'", RegexOptions.Singleline);
+			Assert.NotEqual(two.Groups[1].Value, two.Groups[2].Value);
+			File.Delete(Path.Combine(SiteFixture.Root, "src/EShop", two.Groups[1].Value));
+			File.Delete(Path.Combine(SiteFixture.Root, "src/EShop", two.Groups[2].Value));
 			string txt = Upload(http, "readme.txt");
 			Assert.Contains("上传文件扩展名只能为bmp,jpg,gif,swf", txt);
 			Assert.DoesNotContain("parent.submit", txt);
