@@ -26,7 +26,7 @@ namespace eshop
 		/// </summary>
 		public DataSet GetPubPages (int startIndex,int PageSize)
 		{
-			string strSql = "select * from Guest order by guest_id DESC";
+			string strSql = "select * from pub order by pub_id DESC";
 			try
 			{
 				return ExecuteSqlPages(strSql,startIndex,PageSize);
@@ -39,9 +39,9 @@ namespace eshop
 		/// <summary>
 		/// Delete Pub By id
 		/// </summary>
-		public bool DelPubByid(string guest_id)
+		public bool DelPubByid(string pub_id)
 		{
-			strSQL = "Delete From guest Where guest_id = " + SqlValue(guest_id);
+			strSQL = "Delete From pub Where pub_id = " + SqlValue(pub_id);
 			try
 			{
 				ExecuteSql(strSQL);

@@ -40,6 +40,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<br><br>新闻添加失败");
 			}
 		}
 

@@ -32,16 +32,19 @@ namespace eshop
 				string nr=Functions.Encode(Request["nr"].ToString());
 				string sendtime=DateTime.Now.ToString();
 
-				if(key1!=""|| title!=""|| key1!="" || nr!="")
+				if(key1!="" && title!="" && nr!="")
 				{
 					if(mybook.AddBook(title,typeid,key1,from1,author,hw_pic,img2,nr,sendtime))
 						Response.Write("<br><br>网站信息添加成功");
 					else
 						Response.Write("<br><br>网站信息添加失败");
 				}
+				else
+					Response.Write("<br><br>网站信息添加失败");
 			}
 			catch
 			{
+				Response.Write("<br><br>网站信息添加失败");
 			}
 		}
 

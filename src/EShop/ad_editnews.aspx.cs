@@ -32,7 +32,7 @@ namespace eshop
 				news_title.Text=dr["news_title"].ToString();
 				news_content.Text=Functions.Decode(dr["news_content"].ToString());
 			}
-			catch{}
+			catch{Response.Write("此信息不存在或者已被删除");}
 			
 		}
 

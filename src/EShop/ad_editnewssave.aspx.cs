@@ -30,7 +30,7 @@ namespace eshop
 					Response.Write("<br><br>新闻修改失败");
 				
 			}
-			catch{}
+			catch{Response.Write("<br><br>新闻修改失败");}
 
 		}
 

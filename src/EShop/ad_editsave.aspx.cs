@@ -30,7 +30,7 @@ namespace eshop
 				img1=Request["hw_pic"];
 				img2=Request["img2"];
 				nr=Functions.Encode(Request["nr"].ToString());
-				if(key1!="" || title!="" || key1!="" || nr!="")
+				if(key1!="" && title!="" && nr!="")
 				{
 					
 					if(mybook.UpdateBook(title,typeid,key1,from1,author,img1,img2,nr,id))
@@ -38,8 +38,10 @@ namespace eshop
 					else
 						Response.Write("<br><br>网站信息修改失败");
 				}
+				else
+					Response.Write("<br><br>网站信息修改失败");
 			}
-			catch{}
+			catch{Response.Write("<br><br>网站信息修改失败");}
 
 		}
 

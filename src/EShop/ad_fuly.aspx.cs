@@ -34,7 +34,7 @@ namespace eshop
 				dateX.Text=dr["dateX"].ToString();
 				fu.Text=Functions.Decode(dr["fu"].ToString());
 			}
-			catch{}
+			catch{Response.Write("此信息不存在或者已被删除");}
 
 		}
 

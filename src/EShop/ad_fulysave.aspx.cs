@@ -29,7 +29,7 @@ namespace eshop
 				else
 					Response.Write("<br><br>回复添加失败");
 			}
-			catch{}
+			catch{Response.Write("<br><br>回复添加失败");}
 
 		}
 

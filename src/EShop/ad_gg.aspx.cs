@@ -41,7 +41,7 @@ namespace eshop
 				}
 
 			}
-			catch{}
+			catch{Response.Write("<br><br>公告添加失败");}
 		}
 
 		#region Web 窗体设计器生成的代码

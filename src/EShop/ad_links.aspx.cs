@@ -242,6 +242,7 @@ namespace eshop
 			} 
 			catch 
 			{ 
+				Response.Write("<br><br>链接删除失败");
 			} 
 		}
 	}

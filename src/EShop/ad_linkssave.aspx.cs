@@ -32,6 +32,7 @@ namespace eshop
 			}
 			catch
 			{
+				Response.Write("<br><br>链接添加失败");
 			}
 		}
 

@@ -111,6 +111,17 @@ namespace EShop.Tests
 		}
 
 		[Fact]
+		public void AnAnnouncementIsListedUntilItIsDeleted()
+		{
+			Pub pub = new Pub();
+			Assert.True(pub.AddPub("rule_pub", "内容", "2026-1-1"));
+			DataRow[] rows = pub.GetPubPages(0, 10).Tables[0].Select("title='rule_pub'");
+			Assert.Single(rows);
+			Assert.True(pub.DelPubByid(rows[0]["pub_id"].ToString()));
+			Assert.Empty(pub.GetPubPages(0, 10).Tables[0].Select("title='rule_pub'"));
+		}
+
+		[Fact]
 		public void AMoneyThatIsNotANumberIsRefusedAndLeavesTheMemberAsHeWas()
 		{
 			Users users = new Users();

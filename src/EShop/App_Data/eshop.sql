@@ -155,6 +155,7 @@ CREATE TABLE guest (
 
 -- 公告
 CREATE TABLE pub (
+	pub_id INTEGER PRIMARY KEY AUTOINCREMENT,
 	title varchar(200),
 	msg text,
 	date varchar(50)
