@@ -26,12 +26,12 @@ namespace eshop
 			}
 			else
 			{
-				string yz=Convert.ToString(Request["yz"]).Trim();		//验证码
+				string yz=(Request["yz"]+"").Trim();		//验证码
 				string temp=Convert.ToString(Session["VNum"]).Trim();
 				Session["VNum"]=null;
 				if(temp!=yz || temp=="") founderr=true;
-				string username=Convert.ToString(Request["user_name"]).Trim();
-				string userpass=FormsAuthentication.HashPasswordForStoringInConfigFile(Convert.ToString(Request["user_pass"]).Trim(),"md5");
+				string username=(Request["user_name"]+"").Trim();
+				string userpass=FormsAuthentication.HashPasswordForStoringInConfigFile((Request["user_pass"]+"").Trim(),"md5");
 				if(username==""||userpass=="")
 				{
 					founderr=true;
