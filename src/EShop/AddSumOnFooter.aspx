@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="______/AddSumOnFooter.aspx.cs" AutoEventWireup="false" Inherits="CommonFunction.数据绑定控件.AddSumOnFooter" %>
+<%@ Page language="c#" Codebehind="数据绑定控件/AddSumOnFooter.aspx.cs" AutoEventWireup="false" Inherits="CommonFunction.数据绑定控件.AddSumOnFooter" %>
 <html>
 <head><title>页脚显示总和</title></head>
 <body>
