@@ -26,8 +26,8 @@ namespace EShop.Controllers
 
         public JsonResult checkUser()
         {
-            string x = Request["UserName"];
-            User u = db.Users.Find(x);
+            string name = Request["UserName"];
+            User u = db.Users.Find(name);
             if (u == null)
                 return Json(false, JsonRequestBehavior.AllowGet);
             return Json(u.SecretQuestion,JsonRequestBehavior.AllowGet);
