@@ -106,8 +106,7 @@ namespace EShop.Controllers
         [HttpPost]
         public ActionResult register(User u)
         {
-            string UName = u.UserName;
-            if (db.Users.Find(UName) != null)
+            if (db.Users.Find(u.UserName) != null)
                 ModelState.AddModelError("UserName", "userAlready Exist with same username");
 
             if (ModelState.IsValid)

@@ -114,7 +114,7 @@ namespace EShop.Controllers
                 {
                     return HttpNotFound();
                 }
-                return View(item); ;
+                return View(item);
             }
             return View();
         }

@@ -33,8 +33,7 @@ namespace EShop.Controllers
         {
             if (Session["admin"] == null)
                 return RedirectToAction("Index", "Admin");
-            int code = p.Code;
-            if(db.Products.Find(code) != null)
+            if(db.Products.Find(p.Code) != null)
                 ModelState.AddModelError("Code", "Code Already Exist");
             if (ModelState.IsValid)
             {
