@@ -74,8 +74,8 @@ namespace eshop
 				//得到符合条件的所有符合条件的数据结果集
 				DataTable objDt = myhw.getAllHwPagesN(sort_id,nsort_id);
 				objPage.DataSource=objDt.DefaultView;
-				string KKK=Convert.ToString(objDt.Rows.Count);
-				record.Text= "共 " + KKK + "件";
+				string recordCount=Convert.ToString(objDt.Rows.Count);
+				record.Text= "共 " + recordCount + "件";
 			
 				objPage.AllowPaging = true;
 				objPage.PageSize = 12;	//设定每页的记录条数
