@@ -10,7 +10,7 @@ namespace eshop
 	/// </summary>
 	public class center : System.Web.UI.UserControl
 	{
-		private hw mysort = new hw();
+		private hw myhw = new hw();
 		private Logo mylogo = new Logo();
 		protected System.Web.UI.WebControls.DataList DataList1;
 		protected System.Web.UI.WebControls.DataList DataList2;
@@ -18,10 +18,10 @@ namespace eshop
 		
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			DataList1.DataSource = mysort.GetHwTuijian8();
+			DataList1.DataSource = myhw.GetHwTuijian8();
 			DataList1.DataBind();
 
-			DataList2.DataSource = mysort.GetHwTop8();
+			DataList2.DataSource = myhw.GetHwTop8();
 			DataList2.DataBind();
 
 			banner.DataSource = mylogo.GetLogo();
