@@ -9,11 +9,11 @@ namespace  eshop
 	public class  innews : System.Web.UI.UserControl
 	{
 		protected System.Web.UI.WebControls.Repeater Repeater1;
-		News mysort = new News();
+		News mynews = new News();
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			Repeater1.DataSource = mysort.GetNewsTop10();
+			Repeater1.DataSource = mynews.GetNewsTop10();
 			Repeater1.DataBind();
 		}
 
