@@ -79,16 +79,16 @@ namespace eshop
 			{
 				int cash3;
 				int count;
-				int cash4;
+				int points;
 				foreach(DataGridItem g in mydatagrid.Items)
 				{
 					cash3 = int.Parse(((Label)g.FindControl("label1")).Text.ToString());
 					count = int.Parse(((Label)g.FindControl("label2")).Text.ToString());
-					cash4 = int.Parse(((Label)g.FindControl("labelisbn")).Text.ToString());
+					points = int.Parse(((Label)g.FindControl("labelisbn")).Text.ToString());
 					sum+= cash3 * count;
-					sum2+= cash4 * count;
+					sum2+= points * count;
 					((Label)g.FindControl("label3")).Text = (cash3 * count).ToString();
-					((Label)g.FindControl("labelisbn2")).Text = (cash4 * count).ToString();
+					((Label)g.FindControl("labelisbn2")).Text = (points * count).ToString();
 
 				}
 			}
