@@ -194,7 +194,7 @@ namespace eshop
 		private void cmdFindSelected_Click(object sender, System.EventArgs e)
 		{
 			CheckBox chk;
-			string tmpTitle;
+			string tmpSubId;
 			int count=0;//统计被选中的记录数
 			try
 			{
@@ -203,8 +203,8 @@ namespace eshop
 					chk=(CheckBox)Item.FindControl("chkExport");
 					if (chk.Checked)
 					{
-						tmpTitle=((Label)Item.FindControl("lblColumn")).Text;
-						string subIds=tmpTitle.Trim();
+						tmpSubId=((Label)Item.FindControl("lblColumn")).Text;
+						string subIds=tmpSubId.Trim();
 						mybasket.DelBasketBySubId(subIds); 
 						mysub.DelSubById(subIds);
 						count++;
