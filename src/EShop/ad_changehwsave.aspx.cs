@@ -62,28 +62,28 @@ namespace eshop
 			
 				//判断
 				String myReturn=" ";
-				bool ok=false;
+				bool error=false;
 				if(!Functions.IsNumber(hw_cash))
-				{myReturn+="<br><li>价格应该为数字";ok=true;}
+				{myReturn+="<br><li>价格应该为数字";error=true;}
 				if(!Functions.IsNumber(pifa))
-				{myReturn+="<br><li>价格应该为数字";ok=true;}
+				{myReturn+="<br><li>价格应该为数字";error=true;}
 				if(!Functions.IsNumber(daili))
-				{myReturn+="<br><li>价格应该为数字";ok=true;}
+				{myReturn+="<br><li>价格应该为数字";error=true;}
 				if(!Functions.IsNumber(isbn))
-				{myReturn+="<br><li>编号应该为数字";ok=true;}
+				{myReturn+="<br><li>编号应该为数字";error=true;}
 				if(hw_name=="")
-				{myReturn+="<br><li>名称不能为空";ok=true;}
+				{myReturn+="<br><li>名称不能为空";error=true;}
 				if(hw_content=="")
-				{myReturn+="<Br><li>介绍不能为空";ok=true;}
+				{myReturn+="<Br><li>介绍不能为空";error=true;}
 				if(sort_id=="")
-				{myReturn+="<br><li>类别不能为空";ok=true;}
+				{myReturn+="<br><li>类别不能为空";error=true;}
 				if(Nsort_id=="")
-				{myReturn+="<br><li>类别不能为空";ok=true;}
+				{myReturn+="<br><li>类别不能为空";error=true;}
 				
 				if(hw_pic==null) hw_pic="img/noimage.gif";
 
 				//执行
-				if(ok)
+				if(error)
 				{
 					Response.Write(myReturn);
 					Response.Write("<br>");
