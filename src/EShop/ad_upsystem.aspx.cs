@@ -37,21 +37,21 @@ namespace eshop
 
 			// 在此处放置用户代码以初始化页面
 
-			DataRow ds=mysys.GetSysAll();
+			DataRow dr=mysys.GetSysAll();
 			
 			try
 			{
-				name.Text=ds["name"].ToString();
-				tel.Text=ds["tel"].ToString();
-				fax.Text=ds["fax"].ToString();
-				mail.Text=ds["mail"].ToString();
-				oicq.Text=ds["oicq"].ToString();
-				sitename.Text=ds["sitename"].ToString();
-				web.Text=ds["web"].ToString();
-				logo.Text=ds["logo"].ToString();
-				ymaddr.Text=ds["ymaddr"].ToString();
-				ymname.Text=ds["ymname"].ToString();
-				code.Text=ds["code"].ToString();
+				name.Text=dr["name"].ToString();
+				tel.Text=dr["tel"].ToString();
+				fax.Text=dr["fax"].ToString();
+				mail.Text=dr["mail"].ToString();
+				oicq.Text=dr["oicq"].ToString();
+				sitename.Text=dr["sitename"].ToString();
+				web.Text=dr["web"].ToString();
+				logo.Text=dr["logo"].ToString();
+				ymaddr.Text=dr["ymaddr"].ToString();
+				ymname.Text=dr["ymname"].ToString();
+				code.Text=dr["code"].ToString();
 
 			}
 			catch
