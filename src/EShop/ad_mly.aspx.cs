@@ -11,7 +11,7 @@ namespace eshop
 	/// <summary>
 	///  留言管理
 	///  类库所有方法
-	///3.MyComment.DelById(string txtfromnumber);
+	///3.MyComment.DelById(string commentid);
 	///5.MyComment.GetCommentPages();//返回留言的ID项封装值（用户Id,用户邮箱,用户姓名,商品名称,用户留言,留言,留言时间,当前时间）
 	/// </summary>
 	public class ad_mly : System.Web.UI.Page
