@@ -92,8 +92,8 @@ namespace eshop
 		
 		private void dgCustomPage_EditCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			int iFnd=(int)dgCustomPage.DataKeys[e.Item.ItemIndex];
-			Response.Redirect("ad_editnews.aspx?news_id="+iFnd);
+			int news_id=(int)dgCustomPage.DataKeys[e.Item.ItemIndex];
+			Response.Redirect("ad_editnews.aspx?news_id="+news_id);
 		}
 
 		private void dgCustomPage_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
