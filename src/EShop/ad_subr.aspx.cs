@@ -110,14 +110,13 @@ namespace eshop
 
 		private void dgCustomPage_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			string dsname=dgCustomPage.DataKeys[e.Item.ItemIndex].ToString().Trim();
-			string subnumber=dsname.ToString().Trim();
+			string subnumber=dgCustomPage.DataKeys[e.Item.ItemIndex].ToString().Trim();
 
 			mysub.DelSubnumber(subnumber);
 			//购物篮内订购单删除
 			mybasket.DelBasketBySub(subnumber);
 
-			myts.DelBySubnumber(dsname);
+			myts.DelBySubnumber(subnumber);
 
 			try
 			{
