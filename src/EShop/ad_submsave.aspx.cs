@@ -21,7 +21,7 @@ namespace eshop
 			if(Session["admin_name"]==null)
 				Response.Redirect("ad_login.aspx");
 			// 在此处放置用户代码以初始化页面
-			string action,sub_id,sub_number,user_id;
+			string action,sub_id,sub_number,user_name;
 			DataRow subrow;
 			string p_price,p_num;
 			string hw_id,hw_buys;
@@ -32,7 +32,7 @@ namespace eshop
 				sub_id=Request["sub_id"].ToString();
 				subrow=mysub.GetSubById(sub_id);
 				sub_number=subrow["sub_number"].ToString();
-				user_id=subrow["user_name"].ToString();
+				user_name=subrow["user_name"].ToString();
 				if(action=="pass" && subrow["sub_check"].ToString()!="0")
 					Response.Write("<br><br>订单已经确认");
 				else if(action=="pass")
@@ -40,9 +40,9 @@ namespace eshop
 					bool sign=true;
 					p_price=mybasket.GetBuymoney(sub_number).ToString();
 					p_num=mybasket.GetIsbn(sub_number).ToString();
-					if(!myusers.UpdateBuymoney(user_id,p_price.ToString()))
+					if(!myusers.UpdateBuymoney(user_name,p_price.ToString()))
 						sign=false;
-					if(!myusers.UpdateSavemoney(user_id,p_num.ToString()))
+					if(!myusers.UpdateSavemoney(user_name,p_num.ToString()))
 						sign=false;
 					
 					DataTable thisrow=mybasket.GetBasketCount(sub_number);
