@@ -106,7 +106,7 @@ namespace eshop
 		}
 		private void dgCustomPage_UpdateCommand (object source, DataGridCommandEventArgs e)
 		{
-			int thisuser_id=(int)dgCustomPage.DataKeys[(int)e.Item.ItemIndex];
+			int thisuser_id=(int)dgCustomPage.DataKeys[e.Item.ItemIndex];
 			string user_id=(thisuser_id.ToString()).Trim();			
 			string usermail=((TextBox)e.Item.FindControl("usermail")).Text.ToString();
 			string user_postcode=((TextBox)e.Item.FindControl("user_postcode")).Text.ToString();
@@ -127,7 +127,7 @@ namespace eshop
 		}
 		private void dgCustomPage_DeleteCommand (object source, DataGridCommandEventArgs e) 
 		{
-			int thisuser_id=(int)dgCustomPage.DataKeys[(int)e.Item.ItemIndex];
+			int thisuser_id=(int)dgCustomPage.DataKeys[e.Item.ItemIndex];
 			string user_id=(thisuser_id.ToString());
 			myusers.DelUsersById(user_id);
 			try 

@@ -80,7 +80,7 @@ namespace eshop
 		}
 		private void dgCustomPage_DeleteCommand (object source, DataGridCommandEventArgs e) 
 		{
-			int mat_id=(int)dgCustomPage.DataKeys[(int)e.Item.ItemIndex];
+			int mat_id=(int)dgCustomPage.DataKeys[e.Item.ItemIndex];
 			string sub_id=(mat_id.ToString()).Trim();			
 			mybasket.DelBasketBySubId(sub_id);
 			mysub.DelSubById(sub_id);

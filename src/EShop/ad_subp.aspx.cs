@@ -82,13 +82,13 @@ namespace eshop
 		}
 		private void dgCustomPage_EditCommand(object source, DataGridCommandEventArgs e)
 		{
-			int mat_id=(int)dgCustomPage.DataKeys[(int)e.Item.ItemIndex];
+			int mat_id=(int)dgCustomPage.DataKeys[e.Item.ItemIndex];
 			string sub_id=mat_id.ToString();
 			Response.Redirect("ad_subm.aspx?sub_id="+sub_id);
 		}
 		private void dgCustomPage_DeleteCommand (object source, DataGridCommandEventArgs e) 
 		{
-			int mat_id=(int)dgCustomPage.DataKeys[(int)e.Item.ItemIndex];
+			int mat_id=(int)dgCustomPage.DataKeys[e.Item.ItemIndex];
 			string sub_id=(mat_id.ToString()).Trim();			
 			mybasket.DelBasketBySubId(sub_id);
 			mysub.DelSubById(sub_id);
