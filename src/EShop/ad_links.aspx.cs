@@ -118,7 +118,7 @@ namespace eshop
 			
 			try
 			{
-				myad.UpdateAd(index.ToString(),wordlink.Text.ToString().Trim(),url.Text.ToString().Trim(),bs.Text.ToString().Trim());
+				myad.UpdateAd(index.ToString(),wordlink.Text.Trim(),url.Text.Trim(),bs.Text.Trim());
 				dgCustomPage.EditItemIndex=-1;
 				DataGridDataBind();
 			}

@@ -91,8 +91,8 @@ namespace eshop
 				int label1,label2;			
 				foreach (DataGridItem item in myrepeater.Items)
 				{
-					label1=int.Parse(((Label)(item.FindControl("label1"))).Text.ToString());
-					label2=int.Parse(((Label)(item.FindControl("label2"))).Text.ToString());
+					label1=int.Parse(((Label)(item.FindControl("label1"))).Text);
+					label2=int.Parse(((Label)(item.FindControl("label2"))).Text);
 					sum=sum+label1*label2;
 					((Label)(item.FindControl("label3"))).Text=(label1*label2).ToString();
 				}			

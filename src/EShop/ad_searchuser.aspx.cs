@@ -108,11 +108,11 @@ namespace eshop
 		{
 			int thisuser_id=(int)dgCustomPage.DataKeys[e.Item.ItemIndex];
 			string user_id=(thisuser_id.ToString()).Trim();			
-			string usermail=((TextBox)e.Item.FindControl("usermail")).Text.ToString();
-			string user_postcode=((TextBox)e.Item.FindControl("user_postcode")).Text.ToString();
-			string user_adds=((TextBox)e.Item.FindControl("user_adds")).Text.ToString();
-			string regtime=((TextBox)e.Item.FindControl("regtime")).Text.ToString();	
-			string savemoney=((TextBox)e.Item.FindControl("savemoney")).Text.ToString();
+			string usermail=((TextBox)e.Item.FindControl("usermail")).Text;
+			string user_postcode=((TextBox)e.Item.FindControl("user_postcode")).Text;
+			string user_adds=((TextBox)e.Item.FindControl("user_adds")).Text;
+			string regtime=((TextBox)e.Item.FindControl("regtime")).Text;	
+			string savemoney=((TextBox)e.Item.FindControl("savemoney")).Text;
 			string drlist=((DropDownList)e.Item.FindControl("drlist")).SelectedItem.Value;
 			try
 			{
@@ -158,7 +158,7 @@ namespace eshop
 		}
 		public void PageButtonClick (Object sender, EventArgs e)
 		{
-			String sArgument = ((LinkButton)sender).CommandArgument.ToString();
+			String sArgument = ((LinkButton)sender).CommandArgument;
 			switch (sArgument)
 			{
 				case "next": 

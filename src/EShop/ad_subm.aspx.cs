@@ -94,8 +94,8 @@ namespace eshop
 				int number0,number1;
 				foreach(DataGridItem eachdatagrid in myrepeater.Items)
 				{
-					number0=int.Parse(((Label)eachdatagrid.FindControl("label1")).Text.ToString());
-					number1=int.Parse(((Label)eachdatagrid.FindControl("label2")).Text.ToString());
+					number0=int.Parse(((Label)eachdatagrid.FindControl("label1")).Text);
+					number1=int.Parse(((Label)eachdatagrid.FindControl("label2")).Text);
 					sum=sum+(number0*number1);
 					((Label)eachdatagrid.FindControl("label3")).Text=(number0*number1).ToString();
 				}

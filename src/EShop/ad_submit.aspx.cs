@@ -112,7 +112,7 @@ namespace eshop
 		}
 		public void PageButtonClick (Object sender, EventArgs e)
 		{
-			String sArgument = ((LinkButton)sender).CommandArgument.ToString();
+			String sArgument = ((LinkButton)sender).CommandArgument;
 			switch (sArgument)
 			{
 				case "next": 

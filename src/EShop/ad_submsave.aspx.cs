@@ -40,9 +40,9 @@ namespace eshop
 					bool sign=true;
 					p_price=mybasket.GetBuymoney(sub_number).ToString();
 					p_num=mybasket.GetIsbn(sub_number).ToString();
-					if(!myusers.UpdateBuymoney(user_name,p_price.ToString()))
+					if(!myusers.UpdateBuymoney(user_name,p_price))
 						sign=false;
-					if(!myusers.UpdateSavemoney(user_name,p_num.ToString()))
+					if(!myusers.UpdateSavemoney(user_name,p_num))
 						sign=false;
 					
 					DataTable thisrow=mybasket.GetBasketCount(sub_number);

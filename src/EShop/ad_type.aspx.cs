@@ -125,7 +125,7 @@ namespace eshop
 
 			try
 			{
-				mytype.UpdateType(tid.ToString(),name.Text.ToString().Trim());
+				mytype.UpdateType(tid.ToString(),name.Text.Trim());
 
 				dgCustomPage.EditItemIndex = -1;
 				DataGridDataBind();
@@ -174,7 +174,7 @@ namespace eshop
 		}
 		public void PageButtonClick(Object sender, EventArgs e)
 		{
-			string arg=((LinkButton)sender).CommandArgument.ToString();
+			string arg=((LinkButton)sender).CommandArgument;
 
 			switch(arg)
 			{

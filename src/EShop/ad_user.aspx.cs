@@ -116,16 +116,16 @@ namespace eshop
 			int user_id=(int)dgCustomPage.DataKeys[e.Item.ItemIndex];
 
 			string uno=user_id.ToString().Trim();
-			string usermail=((TextBox)e.Item.FindControl("usermail")).Text.ToString();
+			string usermail=((TextBox)e.Item.FindControl("usermail")).Text;
 
-			string post=((TextBox)e.Item.FindControl("user_postcode")).Text.ToString();
+			string post=((TextBox)e.Item.FindControl("user_postcode")).Text;
 
-			string useradds=((TextBox)e.Item.FindControl("user_adds")).Text.ToString();
+			string useradds=((TextBox)e.Item.FindControl("user_adds")).Text;
 
 			string regtime=null;
 			try
 			{
-				regtime=((TextBox)e.Item.FindControl("regtime")).Text.ToString();
+				regtime=((TextBox)e.Item.FindControl("regtime")).Text;
 				if(regtime=="")regtime=System.DateTime.Now.ToString();
 			}
 			catch
@@ -137,7 +137,7 @@ namespace eshop
 			string  savemoney=null;
 			try
 			{
-				savemoney=((TextBox)e.Item.FindControl("savemoney")).Text.ToString();
+				savemoney=((TextBox)e.Item.FindControl("savemoney")).Text;
 				if(savemoney=="")savemoney="0";
 			}
 			catch
@@ -204,7 +204,7 @@ namespace eshop
 		}
 		public void PageButtonClick(Object sender, EventArgs e)
 		{
-			string arg=((LinkButton)sender).CommandArgument.ToString();
+			string arg=((LinkButton)sender).CommandArgument;
 
 			switch(arg)
 			{

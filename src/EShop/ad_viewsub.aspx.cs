@@ -101,8 +101,8 @@ namespace eshop
 				foreach( DataGridItem myItems1 in myrepeater.Items ) 
 				{
 					///绑定数据到临时变量
-					price = Int32.Parse( ( (Label)myItems1.FindControl("label1") ).Text.ToString() );
-					count = Int32.Parse( ( (Label)myItems1.FindControl("label2") ).Text.ToString() );
+					price = Int32.Parse( ( (Label)myItems1.FindControl("label1") ).Text );
+					count = Int32.Parse( ( (Label)myItems1.FindControl("label2") ).Text );
 
 					///临时变量计算后进行加法运行
 					sum += price * count;
