@@ -146,7 +146,7 @@ namespace eshop
 		}
 		public void PageButtonClick(object sender, EventArgs e)
 		{
-			String arg = ((LinkButton)(sender)).CommandArgument.ToString();	//获取当前页面的参数值
+			String arg = ((LinkButton)(sender)).CommandArgument;	//获取当前页面的参数值
 			switch (arg) 
 			{
 					//如果当前页数小于总页数，加1		
