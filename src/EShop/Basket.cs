@@ -69,8 +69,7 @@ namespace eshop
 
 			try
 			{
-				int newid = ExecuteSql4( strSQL, MakeParam("@sub_number", sub_number) ) ;
-				return newid;
+				return ExecuteSql4( strSQL, MakeParam("@sub_number", sub_number) ) ;
 			}
 			catch ( SqlException serr )
 			{
@@ -86,8 +85,7 @@ namespace eshop
 
 			try
 			{
-				int newid = ExecuteSql4(strSQL, MakeParam("@sub_number", sub_number)) ;
-				return newid;
+				return ExecuteSql4(strSQL, MakeParam("@sub_number", sub_number)) ;
 			}
 			catch(SqlException serr)
 			{
