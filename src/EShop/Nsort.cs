@@ -50,9 +50,9 @@ namespace eshop
 			return ds.Tables[0].DefaultView;
 		}
 		
-		public bool UpdateNsort(string sortname,string sortid)
+		public bool UpdateNsort(string nsortname,string nsortid)
 		{
-			strSQL="update nsort set nsort_name = '"+SafeText(sortname)+"' where nsort_id="+SafeNumber(sortid);
+			strSQL="update nsort set nsort_name = '"+SafeText(nsortname)+"' where nsort_id="+SafeNumber(nsortid);
 			try
 			{
 				ExecuteSql(strSQL);
@@ -64,9 +64,9 @@ namespace eshop
 			}
 		}
 
-		public bool DeleteNsortById(string SortId)
+		public bool DeleteNsortById(string NsortId)
 		{			
-			strSQL="Delete From nsort Where nsort_id="+SafeNumber(SortId);
+			strSQL="Delete From nsort Where nsort_id="+SafeNumber(NsortId);
 			try
 			{
 				ExecuteSql(strSQL);
@@ -94,9 +94,9 @@ namespace eshop
 			}
 		}
 
-		public bool IsExist(string sortname)
+		public bool IsExist(string nsortname)
 		{
-			strSQL="Select nsort_id from nsort Where nsort_name='"+SafeText(sortname)+"'";
+			strSQL="Select nsort_id from nsort Where nsort_name='"+SafeText(nsortname)+"'";
 			try
 			{
 				ExecuteSql4Value(strSQL);
