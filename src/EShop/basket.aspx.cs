@@ -106,9 +106,9 @@ namespace eshop
 				///遍历数据表格中所有数据项
 				foreach( DataGridItem basketItem in mydatagrid.Items ) 
 				{
-					price = Int32.Parse( ( (Label)basketItem.FindControl("label1") ).Text.ToString() );
-					count = Int32.Parse( ( (Label)basketItem.FindControl("label2") ).Text.ToString() );
-					points = Int32.Parse( ( (Label)basketItem.FindControl("labelisbn") ).Text.ToString() );
+					price = Int32.Parse( ( (Label)basketItem.FindControl("label1") ).Text );
+					count = Int32.Parse( ( (Label)basketItem.FindControl("label2") ).Text );
+					points = Int32.Parse( ( (Label)basketItem.FindControl("labelisbn") ).Text );
 
 					///累加金额和积分
 					sum += price * count;

@@ -82,9 +82,9 @@ namespace eshop
 				int points;
 				foreach(DataGridItem g in mydatagrid.Items)
 				{
-					cash3 = int.Parse(((Label)g.FindControl("label1")).Text.ToString());
-					count = int.Parse(((Label)g.FindControl("label2")).Text.ToString());
-					points = int.Parse(((Label)g.FindControl("labelisbn")).Text.ToString());
+					cash3 = int.Parse(((Label)g.FindControl("label1")).Text);
+					count = int.Parse(((Label)g.FindControl("label2")).Text);
+					points = int.Parse(((Label)g.FindControl("labelisbn")).Text);
 					sum+= cash3 * count;
 					sum2+= points * count;
 					((Label)g.FindControl("label3")).Text = (cash3 * count).ToString();

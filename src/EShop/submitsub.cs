@@ -92,7 +92,7 @@ namespace eshop
 
 		public void PageButtonClick (Object sender, EventArgs e)
 		{
-			string arg =((LinkButton) sender).CommandArgument.ToString();
+			string arg =((LinkButton) sender).CommandArgument;
 
 			switch (arg)
 			{

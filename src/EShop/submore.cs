@@ -95,8 +95,8 @@ namespace eshop
 				int a,b;
 				foreach (DataGridItem mydg in myrepeater.Items) 
 				{
-					a=int.Parse(((Label)mydg.FindControl("label1")).Text.ToString());
-					b=int.Parse(((Label)mydg.FindControl("label2")).Text.ToString());
+					a=int.Parse(((Label)mydg.FindControl("label1")).Text);
+					b=int.Parse(((Label)mydg.FindControl("label2")).Text);
 					sum = sum + a*b;
 					((Label)mydg.FindControl("label3")).Text = (a*b).ToString(); 
 				} 

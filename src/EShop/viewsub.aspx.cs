@@ -86,8 +86,8 @@ namespace eshop
 				int i,j;
 				foreach(DataGridItem dgi in this.myrepeater.Items)               
 				{
-					i=int.Parse(((Label)dgi.FindControl("label1")).Text.ToString());
-					j=int.Parse(((Label)dgi.FindControl("label2")).Text.ToString());
+					i=int.Parse(((Label)dgi.FindControl("label1")).Text);
+					j=int.Parse(((Label)dgi.FindControl("label2")).Text);
 					sum+=(i*j);
 					((Label)dgi.FindControl("label3")).Text=(i*j).ToString();
 				}
